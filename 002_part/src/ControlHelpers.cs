@@ -109,9 +109,7 @@ sealed class ControlHelpers
     {
         try
         {
-            DatabaseInstaller sql = new DatabaseInstaller();
-
-            if (sql.HasData(ds))
+            if (Database.HasRows(ds))
             {
                 FillComboFromTable(cbo, ds.Tables[0], sValueCol, sDisplayCol);
             }
@@ -275,9 +273,7 @@ sealed class ControlHelpers
     {
         try
         {
-            DatabaseInstaller sql = new DatabaseInstaller();
-
-            if (sql.HasData(ds))
+            if (Database.HasRows(ds))
             {
                 FillToolStripFromTable(cbo, ds.Tables[0], sValueCol, sDisplayCol);
             }

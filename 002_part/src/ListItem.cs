@@ -21,6 +21,16 @@ internal sealed class ListItem
         this._value = value;
     }
 
+    public String GetValue()
+    {
+        return this._value;
+    }
+
+    public String GetText()
+    {
+        return this._text;
+    }
+
     /// <summary>
     /// List and combo boxes display ToString, so users see the text, never the value.
     /// </summary>

@@ -49,6 +49,7 @@ internal sealed class MainForm : Form
     private ToolStripSeparator tsms_2;
     private ToolStripMenuItem tsmi_Report;
     private ToolStripMenuItem tsmi_Print;
+    private ToolStripMenuItem tsmi_RunTest;
     private ToolStripSeparator tsms_3;
     private ToolStripMenuItem tsmi_Exit;
     private ToolStripMenuItem tsmi_Model;
@@ -162,6 +163,7 @@ internal sealed class MainForm : Form
         this.tsms_2 = new ToolStripSeparator();
         this.tsmi_Report = new ToolStripMenuItem();
         this.tsmi_Print = new ToolStripMenuItem();
+        this.tsmi_RunTest = new ToolStripMenuItem();
         this.tsms_3 = new ToolStripSeparator();
         this.tsmi_Exit = new ToolStripMenuItem();
         this.tsmi_Model = new ToolStripMenuItem();
@@ -543,6 +545,7 @@ internal sealed class MainForm : Form
             this.tsms_2,
             this.tsmi_Report,
             this.tsmi_Print,
+            this.tsmi_RunTest,
             this.tsms_3,
             this.tsmi_Exit});
         this.tsmi_File.Name = StringTable.Get(-1169763270);
@@ -590,6 +593,13 @@ internal sealed class MainForm : Form
         this.tsmi_Print.Size = new Size(156, 22);
         this.tsmi_Print.Text = StringTable.Get(-1169763538);
         this.tsmi_Print.Click += new EventHandler(this.tsmi_Print_Click);
+        // 
+        // tsmi_RunTest
+        // 
+        this.tsmi_RunTest.Name = "tsmi_RunTest";
+        this.tsmi_RunTest.Size = new Size(156, 22);
+        this.tsmi_RunTest.Text = "&Run Test...";
+        this.tsmi_RunTest.Click += new EventHandler(this.tsmi_RunTest_Click);
         // 
         // tsms_3
         // 
@@ -1728,6 +1738,14 @@ internal sealed class MainForm : Form
         this.Enabled = false;
         PrintForm l_PrintForm = new PrintForm();
         l_PrintForm.ShowDialog();
+        this.Enabled = true;
+    }
+
+    // ЗАПУСК ТЕСТА
+    private void tsmi_RunTest_Click(object sender, EventArgs e)
+    {
+        this.Enabled = false;
+        new Sherlock.ClsRunForm().ShowDialog();
         this.Enabled = true;
     }
 

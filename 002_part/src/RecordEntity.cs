@@ -107,7 +107,7 @@ sealed class RecordEntity
             "   FROM dbo.PLAN " +
             "  WHERE [NID] = " + iNID.ToString();
 
-        ds = Database.ExecDataSet(sSql);
+        ds = Database.Query(sSql);
 
         return ds;
     }
@@ -127,9 +127,9 @@ sealed class RecordEntity
             "   FROM dbo.PLAN " +
             "  WHERE [NID] = " + iNID.ToString();
 
-        DataSet ds = Database.ExecDataSet(sSql);
+        DataSet ds = Database.Query(sSql);
 
-        if (Database.HasData(ds))
+        if (Database.HasRows(ds))
         {
             DataRow drow = ds.Tables[0].Rows[0];
 
@@ -172,14 +172,14 @@ sealed class RecordEntity
             // NCOUNT and NSTATUS are written as bare numbers, while the other columns go through
             // Database.Quote.
             sbuf.Append(string.Format(fmt,
-                Database.Quote(mi_PROJECTID.ToString()), Database.Quote(ms_PLANACCESSID.ToString()), Database.Quote(ms_DESCR), mi_NCOUNT.ToString(), mi_NSTATUS.ToString()));
+                Database.Escape(mi_PROJECTID.ToString()), Database.Escape(ms_PLANACCESSID.ToString()), Database.Escape(ms_DESCR), mi_NCOUNT.ToString(), mi_NSTATUS.ToString()));
 
-            Database.ExecCmd(sbuf.ToString());
+            Database.Execute(sbuf.ToString());
 
             // The new NID is looked up by PLANACCESSID, so the key must be set before saving.
-            ds = Database.ExecDataSet("SELECT dbo.Id('PLAN', '" + Database.Quote(ms_PLANACCESSID.ToString()) + "')");
+            ds = Database.Query("SELECT dbo.Id('PLAN', '" + Database.Escape(ms_PLANACCESSID.ToString()) + "')");
 
-            if (Database.HasData(ds))
+            if (Database.HasRows(ds))
             {
                 iNID = DataHelper.ParseInt(ds.Tables[0].Rows[0][0].ToString());
             }
@@ -189,14 +189,14 @@ sealed class RecordEntity
             StringBuilder sbuf = new StringBuilder();
 
             sbuf.Append("UPDATE dbo.PLAN SET ");
-            sbuf.Append(" [PROJECTID] = " + Database.Quote(mi_PROJECTID.ToString()));
-            sbuf.Append(",[PLANACCESSID] = " + Database.Quote(ms_PLANACCESSID.ToString()));
-            sbuf.Append(",[DESCR] = " + Database.Quote(ms_DESCR));
+            sbuf.Append(" [PROJECTID] = " + Database.Escape(mi_PROJECTID.ToString()));
+            sbuf.Append(",[PLANACCESSID] = " + Database.Escape(ms_PLANACCESSID.ToString()));
+            sbuf.Append(",[DESCR] = " + Database.Escape(ms_DESCR));
             sbuf.Append(",[NCOUNT] = " + mi_NCOUNT.ToString());
             sbuf.Append(",[NSTATUS] = " + mi_NSTATUS.ToString());
             sbuf.Append(" WHERE [NID] = " + Mode.ToString());
 
-            Database.ExecCmd(sbuf.ToString());
+            Database.Execute(sbuf.ToString());
 
             iNID = Mode;
         }
@@ -219,7 +219,7 @@ sealed class RecordEntity
             "    SET [NSTATUS] = 9 " +
             "  WHERE [NID] = " + iNID.ToString();
 
-        Database.ExecCmd(sCmdU);
+        Database.Execute(sCmdU);
     }
 
     internal void DeleteByText(string iNID)
@@ -231,8 +231,8 @@ sealed class RecordEntity
     {
         DetailStore detail = new DetailStore(iNID);
 
-        string sCmd = string.Format(StringTable.Get(-1169758807), Database.Quote(detail.GetKey().ToString()));
+        string sCmd = string.Format(StringTable.Get(-1169758807), Database.Escape(detail.GetKey().ToString()));
 
-        Database.ExecCmd(sCmd);
+        Database.Execute(sCmd);
     }
 }

@@ -42,7 +42,7 @@ sealed class ReportPrintForm : Form
         // Each page setup value comes from the AutoPrepareList ini section and keeps the dialog's
         // current value when the key is absent.
         pageSetupDialog1.PrinterSettings.PrinterName = IniFile.ReadString("AutoPrepareList", "PrinterName", pageSetupDialog1.PrinterSettings.PrinterName);
-        pageSetupDialog1.PageSettings.Landscape = (IniFile.ReadLong("AutoPrepareList", "Landscape", 0L) == 0L);
+        pageSetupDialog1.PageSettings.Landscape = (IniFile.ReadLong("AutoPrepareList", "Landscape", 0L) == 1L);
         pageSetupDialog1.PageSettings.Margins.Bottom = (int)IniFile.ReadLong("AutoPrepareList", "MarginB", (long)pageSetupDialog1.PageSettings.Margins.Bottom);
         pageSetupDialog1.PageSettings.Margins.Left = (int)IniFile.ReadLong("AutoPrepareList", "MarginL", (long)pageSetupDialog1.PageSettings.Margins.Left);
         pageSetupDialog1.PageSettings.Margins.Right = (int)IniFile.ReadLong("AutoPrepareList", "MarginR", (long)pageSetupDialog1.PageSettings.Margins.Right);
@@ -308,7 +308,7 @@ sealed class ReportPrintForm : Form
         }
         SQLPL.Append("order by seikan_number, WHEELBASE;");
 
-        dsAP = Database.ToSqlSelData(SQLPL.ToString());
+        dsAP = Database.Query(SQLPL.ToString());
     }
 
     /// <summary>
@@ -338,7 +338,7 @@ sealed class ReportPrintForm : Form
         cbWB.Items.Clear();
         ControlHelpers.FillComboFromDataSet(cbWB, ds, "WHEELBASE", "SHARYOU_NAME");
         // Inserted after filling, so the "-----" item is always at index 0.
-        cbWB.Items.Insert(0, new ListItem("-----", "ALL"));
+        cbWB.Items.Insert(0, new ListItem("0", "-----"));
         ControlHelpers.SelectComboItemByValue(cbWB, x.ToString());
     }
 
@@ -351,13 +351,13 @@ sealed class ReportPrintForm : Form
         // Hides the paper choice, so the paper kind written below is the printer's default one.
         pageSetupDialog1.AllowPaper = false;
         pageSetupDialog1.ShowDialog();
-        IniFile.WriteString("PrintSetting", "PrinterName", pageSetupDialog1.PrinterSettings.PrinterName.Trim());
-        IniFile.WriteString("PrintSetting", "PaperKind", pageSetupDialog1.PrinterSettings.DefaultPageSettings.PaperSize.Kind.ToString());
-        IniFile.WriteLong("PrintSetting", "LandscapeMode", (long)(pageSetupDialog1.PageSettings.Landscape ? 1 : 0));
-        IniFile.WriteLong("PrintSetting", "MarginB", (long)pageSetupDialog1.PageSettings.Margins.Bottom);
-        IniFile.WriteLong("PrintSetting", "MarginL", (long)pageSetupDialog1.PageSettings.Margins.Left);
-        IniFile.WriteLong("PrintSetting", "MarginR", (long)pageSetupDialog1.PageSettings.Margins.Right);
-        IniFile.WriteLong("PrintSetting", "MarginT", (long)pageSetupDialog1.PageSettings.Margins.Top);
+        IniFile.WriteString("AutoPrepareList", "PrinterName", pageSetupDialog1.PrinterSettings.PrinterName.Trim());
+        IniFile.WriteString("AutoPrepareList", "PaperKind", pageSetupDialog1.PrinterSettings.DefaultPageSettings.PaperSize.Kind.ToString());
+        IniFile.WriteLong("AutoPrepareList", "Landscape", (long)(pageSetupDialog1.PageSettings.Landscape ? 1 : 0));
+        IniFile.WriteLong("AutoPrepareList", "MarginB", (long)pageSetupDialog1.PageSettings.Margins.Bottom);
+        IniFile.WriteLong("AutoPrepareList", "MarginL", (long)pageSetupDialog1.PageSettings.Margins.Left);
+        IniFile.WriteLong("AutoPrepareList", "MarginR", (long)pageSetupDialog1.PageSettings.Margins.Right);
+        IniFile.WriteLong("AutoPrepareList", "MarginT", (long)pageSetupDialog1.PageSettings.Margins.Top);
     }
 
     private void PreviewDocument(object sender, EventArgs e)
@@ -419,7 +419,7 @@ sealed class ReportPrintForm : Form
     {
         bool Header = false;
 
-        if (Database.isSqlData(dsAP))
+        if (Database.HasRows(dsAP))
         {
             int wSeq;
             System.Drawing.Pen fLine = new Pen(Color.Black, 1);
@@ -482,7 +482,7 @@ sealed class ReportPrintForm : Form
                 dsAP.Tables[0].Rows.RemoveAt(0);
                 dsAP.AcceptChanges();
 
-                if (!Database.isSqlData(dsAP))                         // 読込データがなしなら、印刷終了
+                if (!Database.HasRows(dsAP))                         // 読込データがなしなら、印刷終了
                 {
                     e.HasMorePages = false;
                     break;

@@ -414,6 +414,7 @@ sealed class ConfigForm : Form
     /// <param name="es">EventArgs</param>
     private void restoreMenuItem_Click(object Sender, System.EventArgs es)
     {
+        this.Close();
     }
 
     /// <summary>
@@ -425,7 +426,7 @@ sealed class ConfigForm : Form
     {
         Help.ShowHelp((Control) this, 
             IniFile.ReadString(
-            "TestPlan", "Help", string.Empty), 
+            StringTable.Get(-1169752889), StringTable.Get(-1169753030), string.Empty), 
             HelpNavigator.TopicId, 
             "RestoreForm.htm");
     }
@@ -587,7 +588,7 @@ sealed class ProfileRecord
         DataSet oDataSet = null;
         string sQuery = "SELECT * FROM vueUser ORDER BY UserGUID";
 
-        oDataSet = Database.RetrieveDataSet(sQuery);
+        oDataSet = Database.Query(sQuery);
         return oDataSet;
     }
 
@@ -600,9 +601,9 @@ sealed class ProfileRecord
         string sQuery = 
             string.Format("SELECT * FROM vueUser WHERE RealID = {0}", 
             nId);
-        DataSet oDataSet = Database.RetrieveDataSet(sQuery);
+        DataSet oDataSet = Database.Query(sQuery);
 
-        if (Database.IsDataSetRetrieved(oDataSet))
+        if (Database.HasRows(oDataSet))
         {
             DataRow oDataRow = oDataSet.Tables[0].Rows[0];
 
@@ -635,21 +636,21 @@ sealed class ProfileRecord
         {
             oSB.Append("INSERT INTO tblUser(UserGUID, UserName, [Password])");
             oSB.Append(string.Format("VALUES ('{0}', '{1}', '{2}')", 
-                Database.SetValue(this.pb.ToString()), 
-                Database.SetValue(this.pc), 
-                Database.SetValue(this.pd)));
+                Database.Escape(this.pb.ToString()), 
+                Database.Escape(this.pc), 
+                Database.Escape(this.pd)));
 
             Database.Execute(oSB.ToString());
 
-            DataSet oDataSet = Database.RetrieveDataSet(
+            DataSet oDataSet = Database.Query(
                 string.Format(
                 "SELECT UserId FROM tblUser WHERE UserGUID = '{0}'", 
-                Database.SetValue(this.pb.ToString())));
+                Database.Escape(this.pb.ToString())));
 
-            if (Database.IsDataSetRetrieved(oDataSet))
+            if (Database.HasRows(oDataSet))
             {
                 zZ = this.LoadById(DataHelper.GetInt32(
-                    oDataSet.Tables[0].Rows[0]["RealID"], 0));
+                    oDataSet.Tables[0].Rows[0]["UserId"], 0));
             }
         }
         else
@@ -658,11 +659,11 @@ sealed class ProfileRecord
             oSB.Append(
                 string.Format(
                 " SET UserName = '{0}'", 
-                Database.SetValue(this.pc)));
+                Database.Escape(this.pc)));
             oSB.Append(
                 string.Format(
                 ", [Password] = '{0}'", 
-                Database.SetValue(this.pd)));
+                Database.Escape(this.pd)));
             oSB.Append(
                 string.Format(
                 " WHERE UserId = {0}", nSaveType));
@@ -803,7 +804,7 @@ sealed class AccountRecord
         DataSet oDataSet = null;
         string sQuery = "SELECT * FROM vueTestCase";
 
-        oDataSet = Database.RetrieveDataSet(sQuery);
+        oDataSet = Database.Query(sQuery);
         return oDataSet;
     }
 
@@ -812,7 +813,7 @@ sealed class AccountRecord
         DataSet oDataSet = null;
         string sQuery = "SELECT * FROM tlkpTestResult";
 
-        oDataSet = Database.RetrieveDataSet(sQuery);
+        oDataSet = Database.Query(sQuery);
         return oDataSet;
     }
 
@@ -826,9 +827,9 @@ sealed class AccountRecord
             string.Format(
             "SELECT * FROM vueTestCase WHERE RealID = {0}", 
             nId);
-        DataSet oDataSet = Database.RetrieveDataSet(sQuery);
+        DataSet oDataSet = Database.Query(sQuery);
 
-        if (Database.IsDataSetRetrieved(oDataSet))
+        if (Database.HasRows(oDataSet))
         {
             DataRow oDataRow = oDataSet.Tables[0].Rows[0];
 
@@ -866,19 +867,19 @@ sealed class AccountRecord
             oSB.Append("INSERT INTO tblTestCase (TestCaseGUID, TestCaseNum, TestCaseName, TestResult, TestState, IssueID)");
             oSB.Append(
                 string.Format(" VALUES ('{0}', '{1}', '{2}', '{3}', '{4}', '{5}')", 
-                            Database.SetValue(this.pf.ToString()), 
-                            Database.SetValue(this.pg), 
-                            Database.SetValue(this.ph), 
-                            Database.SetValue(this.pi), 
-                            Database.SetValue(this.po), 
-                            Database.SetValue(this.pp)));
+                            Database.Escape(this.pf.ToString()), 
+                            Database.Escape(this.pg), 
+                            Database.Escape(this.ph), 
+                            Database.Escape(this.pi), 
+                            Database.Escape(this.po), 
+                            Database.Escape(this.pp)));
             Database.Execute(oSB.ToString());
 
-            DataSet oDataSet = Database.RetrieveDataSet(
+            DataSet oDataSet = Database.Query(
                 string.Format("SELECT TestCaseId FROM tblTestCase WHERE TestCaseGUID = '{0}'", 
-                Database.SetValue(this.pf.ToString())));
+                Database.Escape(this.pf.ToString())));
 
-            if (Database.IsDataSetRetrieved(oDataSet))
+            if (Database.HasRows(oDataSet))
             {
                 zZ = DataHelper.ParseInt(
                     oDataSet.Tables[0].Rows[0][0].ToString());
@@ -890,19 +891,19 @@ sealed class AccountRecord
             oSB.Append(
                 string.Format(
                 " SET TestCaseNum = '{0}'",
-                            Database.SetValue(this.pg)));
+                            Database.Escape(this.pg)));
             oSB.Append(
                 string.Format(
                 ", TestCaseName = '{0}'",
-                            Database.SetValue(this.ph)));
+                            Database.Escape(this.ph)));
             oSB.Append(
                 string.Format(
                 ", TestResult = '{0}'",
-                            Database.SetValue(this.pi)));
+                            Database.Escape(this.pi)));
             oSB.Append(
                 string.Format(
                 ", TestState = '{0}'",
-                            Database.SetValue(this.po)));
+                            Database.Escape(this.po)));
             oSB.Append(
                 string.Format(" WHERE TestCaseID = {0}", nSaveType));
 
@@ -923,7 +924,7 @@ sealed class AccountRecord
         int zZ = 0;
 
         string sQuery = string.Format("DELETE FROM tblTestCase WHERE TestCaseGUID = '{0}'",
-            Database.SetValue(oGuid.ToString()));
+            Database.Escape(oGuid.ToString()));
         Database.Execute(sQuery);
 
         zZ = this.Save(0);
@@ -940,7 +941,7 @@ sealed class AccountRecord
     internal void DeleteByGuid(Guid oGuid)
     {
         string sQuery = string.Format("DELETE FROM tblTestCase WHERE TestCaseGUID = '{0}'",
-            Database.SetValue(oGuid.ToString()));
+            Database.Escape(oGuid.ToString()));
         Database.Execute(sQuery);
     }
 

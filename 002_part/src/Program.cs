@@ -1,0 +1,15 @@
+using System;
+using System.Windows.Forms;
+
+/// <summary>
+/// The program's start: runs the main window.
+/// </summary>
+internal static class Program
+{
+    [STAThread]
+    private static void Main()
+    {
+        Application.EnableVisualStyles();
+        Application.Run(new MainForm());
+    }
+}
