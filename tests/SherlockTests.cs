@@ -83,12 +83,10 @@ public class SherlockTests
     }
 
     [Fact]
-    public void UnWrapKeyValTakesTheValueAndFailsOnAnEmptyTag()
+    public void UnWrapKeyValTakesTheValueOfATagAndOfAnEmptyTag()
     {
         Assert.Equal("Log in", ClsXml.UnWrapKeyVal("         <TestName>Log in</TestName>"));
-        // No tag matches, so String.Replace is handed "" and throws; the importer looks for
-        // "<Key>" and so never hands it an empty tag.
-        Assert.Throws<ArgumentException>(() => ClsXml.UnWrapKeyVal("<X />"));
+        Assert.Equal("", ClsXml.UnWrapKeyVal("   <Comment></Comment>"));
     }
 
     [Fact]

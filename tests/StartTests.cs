@@ -16,13 +16,12 @@ public class StartTests
     [Fact]
     public void IniFileWritesAndReadsBackThroughTheStandIn()
     {
-        String key = Guid.NewGuid().ToString("N");
-        IniFile.WriteString("Tests", key, "first value");
-        IniFile.WriteLong("Tests", key + "n", 42L);
-        IniFile.WriteString("Tests", key, "second value");
-        Assert.Equal("second value", IniFile.ReadString("Tests", key, "default"));
-        Assert.Equal(42L, IniFile.ReadLong("Tests", key + "n", 0L));
-        Assert.Equal("default", IniFile.ReadString("Tests", key + "missing", "default"));
-        Assert.Equal(7L, IniFile.ReadLong("Missing section", key, 7L));
+        IniFile.WriteString("Tests", "Text", "first value");
+        IniFile.WriteLong("Tests", "Number", 42L);
+        IniFile.WriteString("Tests", "Text", "second value");
+        Assert.Equal("second value", IniFile.ReadString("Tests", "Text", "default"));
+        Assert.Equal(42L, IniFile.ReadLong("Tests", "Number", 0L));
+        Assert.Equal("default", IniFile.ReadString("Tests", "Missing", "default"));
+        Assert.Equal(7L, IniFile.ReadLong("Missing section", "Number", 7L));
     }
 }

@@ -129,9 +129,9 @@ internal sealed partial class PrintForm : Form
         {
             DataRow row = this._data.Tables[0].Rows[this._rowIndex];
             Record record = new Record(DataHelper.GetInt32(row[StringTable.Get(-1169752262)], 0));
-            Int32 width = e.MarginBounds.Width / 3;
-            e.Graphics.DrawString(row[StringTable.Get(-1169752302)].ToString(), font, Brushes.Black, new RectangleF(this._left, this._top, width, this._lineHeight));
-            e.Graphics.DrawString(record.GetSampling(), font, Brushes.Black, new RectangleF(this._left + width, this._top, e.MarginBounds.Width - width, this._lineHeight));
+            // Drawn at a point: on a printer's page libgdiplus leaves out text laid out in a rectangle one line high.
+            e.Graphics.DrawString(row[StringTable.Get(-1169752302)].ToString(), font, Brushes.Black, this._left, this._top);
+            e.Graphics.DrawString(record.GetSampling(), font, Brushes.Black, this._left + e.MarginBounds.Width / 3, this._top);
             this._top += this._lineHeight;
             this._rowIndex++;
         }
@@ -146,8 +146,10 @@ internal sealed partial class PrintForm : Form
     {
         PageSettings settings = this.printDocument1.DefaultPageSettings;
         this._showHeader = this.checkBox1.Checked;
+        // The paper's height less the margins: mono's PageSettings.Bounds already leaves the margins out.
+        Int32 height = settings.Landscape ? settings.PaperSize.Width : settings.PaperSize.Height;
         this._lineHeight = this.GetRowFont().Height;
-        this._rowsPerPage = this.GetRowsPerPage(settings.Bounds.Height - settings.Margins.Top - settings.Margins.Bottom, this._lineHeight, this._showHeader);
+        this._rowsPerPage = this.GetRowsPerPage(height - settings.Margins.Top - settings.Margins.Bottom, this._lineHeight, this._showHeader);
         this._pageCount = this.GetPageCount(this.GetRowCount(), this._rowsPerPage);
         this.label2.Text = this.GetRowCount().ToString();
         this.label4.Text = this._pageCount.ToString();
