@@ -102,7 +102,7 @@ sealed class ControlHelpers
     }
 
     /// <summary>
-    /// Only the first table is used. When HasData is false the combo is left as it was, not
+    /// Only the first table is used. When HasRows is false the combo is left as it was, not
     /// cleared.
     /// </summary>
     internal static void FillComboFromDataSet(ComboBox cbo, DataSet ds, string sValueCol, string sDisplayCol)
@@ -267,7 +267,7 @@ sealed class ControlHelpers
     }
 
     /// <summary>
-    /// Like FillComboFromDataSet, this leaves the list unchanged when HasData is false.
+    /// Like FillComboFromDataSet, this leaves the list unchanged when HasRows is false.
     /// </summary>
     internal static void FillToolStripFromDataSet(ToolStripComboBox cbo, DataSet ds, string sValueCol, string sDisplayCol)
     {

@@ -170,7 +170,7 @@ sealed class RecordEntity
             DataSet ds;
 
             // NCOUNT and NSTATUS are written as bare numbers, while the other columns go through
-            // Database.Quote.
+            // Database.Escape.
             sbuf.Append(string.Format(fmt,
                 Database.Escape(mi_PROJECTID.ToString()), Database.Escape(ms_PLANACCESSID.ToString()), Database.Escape(ms_DESCR), mi_NCOUNT.ToString(), mi_NSTATUS.ToString()));
 
