@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.Common;
 using System.Windows.Forms;
 using Xunit;
 
@@ -96,5 +97,27 @@ public class ModelTests
         Assert.Equal(0, new ProfileRecord(sedan).GetId());
         Assert.Equal(0, new Record().SelectByModel(sedan).Tables[0].Rows.Count);
         Assert.Equal(1, new Record().SelectByModel(coupe).Tables[0].Rows.Count);
+    }
+    [Fact]
+    public void MainWindowListsModelsAndTheChosenModelsCardsThenStopsAtTheHiddenSectionQuery()
+    {
+        TestDatabase.Install();
+        SaveModel(0, "Sedan");
+        Int32 coupe = SaveModel(0, "Coupe");
+        Int32 first = SaveCard(coupe, 0, "first", "");
+        SaveCard(coupe, 0, "second", "");
+        MainForm form = new MainForm();
+        form.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "MainForm_Load");
+        form.Show();
+        Exception error = Assert.Throws<System.Reflection.TargetInvocationException>(() => TestDatabase.Call(form, "L_InitInterface", coupe));
+        Assert.IsAssignableFrom<DbException>(error.InnerException);
+        ComboBox models = (ComboBox)TestDatabase.Field(form, "cb_MODEL");
+        ComboBox cards = (ComboBox)TestDatabase.Field(form, "cb_CARD");
+        Assert.Equal(2, models.Items.Count);
+        Assert.Equal(coupe.ToString(), ((ListItem)models.SelectedItem).GetValue());
+        Assert.Equal("Coupe", ((ListItem)models.SelectedItem).GetText());
+        Assert.Equal(2, cards.Items.Count);
+        Assert.Equal(first.ToString(), ((ListItem)cards.Items[0]).GetValue());
+        form.Close();
     }
 }
