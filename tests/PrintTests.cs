@@ -56,6 +56,18 @@ public class PrintTests
             Assert.Equal(modelId, ControlHelpers.GetComboSelectedValue(models));
             Assert.Equal(new[] { "-----", "Card 0", "Card 1" }, cards.Items.Cast<ListItem>().Select(i => i.GetText()));
             Assert.Equal(0, ControlHelpers.GetComboSelectedValue(cards));
+
+            // The job's query: the model's rows in page order, with the columns PrintPage reads; pages count from 1 again.
+            foreach (Object[] row in new[] { new Object[] { modelId, 2, "**", 20, 5 }, new Object[] { modelId, 1, "**", 10, 6 },
+                new Object[] { modelId, 3, "--", 5, 7 }, new Object[] { modelId + 1, 4, "**", 1, 8 } })
+            {
+                Database.Execute("INSERT INTO PRDCMAIN (INDISK, WHEELBASE, SUNTH, seikan_number, SGYOLBL) VALUES (@p0, @p1, @p2, @p3, @p4)", row);
+            }
+            form.GetType().GetField("dPage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, 4);
+            TestDatabase.Call(form, "BeginPrint", form, new PrintEventArgs());
+            System.Data.DataTable rows = ((System.Data.DataSet)TestDatabase.Field(form, "dsAP")).Tables[0];
+            Assert.Equal(new[] { "10/1/6", "20/2/5" }, rows.Rows.Cast<System.Data.DataRow>().Select(r => r["seikan_number"] + "/" + r["WHEELBASE"] + "/" + r["SGYOLBL"]));
+            Assert.Equal(1, TestDatabase.Field(form, "dPage"));
         }
     }
 

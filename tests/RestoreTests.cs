@@ -39,6 +39,26 @@ public class RestoreTests
     }
 
     [Fact]
+    public void ExpressRestoreCopiesTheProgramsFilesBesideTheChosenFileAndRecordsItsName()
+    {
+        // The form builds its paths with "\", which is a plain character of a file name here.
+        String folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + @"\";
+        String[] names = { "TestPlan_default.mdf", "TestPlan_default_log.ldf", "TestPlan_default_log.LDF", "Database.mdf" };
+        foreach (String name in names) File.WriteAllText(Application.StartupPath + @"\" + name, name);
+        ConfigForm config = new ConfigForm();
+        ((Label)TestDatabase.Field(config, "restorePathLabel")).Text = folder + "backup.mdf";
+        ((CheckBox)TestDatabase.Field(config, "removeAttachmentPathCheckBox")).Checked = true;
+        TestDatabase.Call(config, "RemoveAttachmentPath");
+        foreach (String name in names)
+        {
+            Assert.Equal(name, File.ReadAllText(folder + name));
+            File.Delete(folder + name);
+            File.Delete(Application.StartupPath + @"\" + name);
+        }
+        Assert.Equal("backup.mdf", IniFile.ReadString("TestPlan", "Restore", ""));
+    }
+
+    [Fact]
     public void RestorePathAndNotesPathComeBackOnTheNextLoad()
     {
         IniFile.WriteString("Restore", "Path", "/tmp/backup.bak");

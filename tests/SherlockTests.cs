@@ -38,6 +38,7 @@ public class SherlockTests
         Assert.Equal("Shop", Test.ProjectFindById("1").ProjectName);
         Assert.Equal("Press Back", Test.StepFindById("2002").Instruction);
         Test.Reset();
+        Assert.Equal(Guid.Empty, Test.StepPrevious().StepGuid);
         Assert.Equal("1001", Test.StepNext().StepId);
         Assert.Equal("1001", Test.StepPrevious().StepId);
         for (int i = 0; i < 5; i++) Test.StepNext();
@@ -49,16 +50,18 @@ public class SherlockTests
     {
         String path = CopyOfSample();
         new ClsImport().ImportFile(path);
-        Test.ResultSave(new ClsResult { StepGuid = Step1, Comment = "works", PassFail = true, Complete = true });
+        Test.ResultSave(new ClsResult { StepGuid = Step1, Comment = "works & <fast>", PassFail = true, Complete = true });
         Test.UserAdd(new ClsUser { Surname = "Smith", Forename = "Ann", UserId = "as1" });
         new ClsExport().DoExport(path);
-        Assert.Contains("<Surname>Smith</Surname>", File.ReadAllText(path));
+        String text = File.ReadAllText(path);
+        Assert.Contains("<Surname>Smith</Surname>", text);
+        new System.Xml.XmlDocument().LoadXml(text.Substring(text.IndexOf("<Results>")));
 
         new ClsImport().ImportFile(path);
         Assert.Equal(3, Test.StepTotalSteps("100"));
         ClsResult result = Test.ResultFindByStepGuid(Step1);
         Assert.True(result.PassFail && result.Complete);
-        Assert.Equal("works", result.Comment);
+        Assert.Equal("works & <fast>", result.Comment);
 
         File.WriteAllText(path, File.ReadAllText(path).Replace("</Results>",
             "<Result>\n<StepGuid>" + Step1 + "</StepGuid>\n<Comment>later</Comment>\n</Result>\n</Results>"));
@@ -87,6 +90,8 @@ public class SherlockTests
     {
         Assert.Equal("Log in", ClsXml.UnWrapKeyVal("         <TestName>Log in</TestName>"));
         Assert.Equal("", ClsXml.UnWrapKeyVal("   <Comment></Comment>"));
+        Assert.Equal("", ClsXml.UnWrapKeyVal("   <Comment />"));
+        Assert.Equal("Bob", ClsXml.UnWrapKeyVal("<Name>Bob"));
     }
 
     [Fact]
@@ -116,6 +121,9 @@ public class SherlockTests
 
             ((TextBox)TestDatabase.Field(form, "m_txtSurname")).Text = "Smith";
             TestDatabase.Click(form, "m_btnExport_Click");
+            ((TextBox)TestDatabase.Field(form, "m_txtSurname")).Text = "Jones";
+            TestDatabase.Click(form, "m_btnExport_Click");
+            Assert.Contains("<Surname>Jones</Surname>", File.ReadAllText(path));
             TestDatabase.Call(form, "OpenFile", path);
             TestDatabase.Click(form, "m_btnNext_Click");
             Assert.Equal("hidden", comment.Text);

@@ -49,8 +49,8 @@ namespace Sherlock
 			oOut.WriteLine (string.Format ("{0}{1}", "".PadLeft (iTabs * 3), ClsXml.WrapXmlKeyVal ("UniqueGuid", Guid.NewGuid ().ToString ())));
 			oOut.WriteLine (string.Format ("{0}{1}", "".PadLeft (iTabs * 3), ClsXml.WrapXmlKeyVal ("DateTime", DateTime.Now.ToString ("dd MMM yyyy HH:mm"))));
 
-			// NOTE: currently only saves the current (only) user
-			ClsUser oUsr = (ClsUser) Users [0];
+			// NOTE: currently only saves the current (last added) user
+			ClsUser oUsr = (ClsUser) Users [Users.Count - 1];
 			oOut.WriteLine (string.Format ("{0}{1}", "".PadLeft (iTabs * 3), ClsXml.XmlKeyOpen ("User")));
 			iTabs++;
 			oOut.WriteLine (string.Format ("{0}{1}", "".PadLeft (iTabs * 3), ClsXml.WrapXmlKeyVal ("Surname", oUsr.Surname)));
@@ -236,11 +236,10 @@ namespace Sherlock
 
 		internal static ClsStep StepPrevious ()
 		{
-			// Stops at index 0; from -1 it stays at -1, so the later index read throws unless a
-			// step was selected first.
+			// Stops at index 0; from -1 it stays at -1 and, like StepCurrent, gives a blank step.
 			if (CurrentStep > 0) CurrentStep--;
 			
-			if (Steps.Count == 0) return new ClsStep ();
+			if (Steps.Count == 0 || CurrentStep < 0) return new ClsStep ();
 			return (ClsStep) Steps [CurrentStep];
 		}
 		#endregion

@@ -28,10 +28,17 @@ namespace Sherlock
 				// Everything after it is dropped, and the exported results take its place.
 				if (sLine.IndexOf("</Project>") >= 0) break;
 			}
-			Test.ExportResults(oOut);
-			// Both streams must be closed before the delete and move, or the files stay locked.
-			oOut.Close();
-			oIn.Close();
+			try
+			{
+				Test.ExportResults(oOut);
+			}
+			finally
+			{
+				// Both streams must be closed before the delete and move, or the files stay
+				// locked; a failed export closes them too.
+				oOut.Close();
+				oIn.Close();
+			}
 			oOut.Dispose();
 			oIn.Dispose();
 			File.Delete(InFile);

@@ -130,14 +130,16 @@ internal sealed class DataHelper
         Boolean sent = false;
         try
         {
-            MailMessage message = new MailMessage(from, to, subject, body);
-            SmtpClient client = new SmtpClient(GetAppSetting(StringTable.Get(-1169756779), String.Empty));
-            NetworkCredential credential = new NetworkCredential(GetAppSetting(StringTable.Get(-1169756798), String.Empty), GetAppSetting(StringTable.Get(-1169756687), String.Empty));
-            client.UseDefaultCredentials = false;
-            client.Credentials = credential;
-            client.Port = (Int32)GetAppSettingLong(StringTable.Get(-1169756708), 25L);
-            client.Send(message);
-            sent = true;
+            using (MailMessage message = new MailMessage(from, to, subject, body))
+            using (SmtpClient client = new SmtpClient(GetAppSetting(StringTable.Get(-1169756779), String.Empty)))
+            {
+                NetworkCredential credential = new NetworkCredential(GetAppSetting(StringTable.Get(-1169756798), String.Empty), GetAppSetting(StringTable.Get(-1169756687), String.Empty));
+                client.UseDefaultCredentials = false;
+                client.Credentials = credential;
+                client.Port = (Int32)GetAppSettingLong(StringTable.Get(-1169756708), 25L);
+                client.Send(message);
+                sent = true;
+            }
         }
         catch (Exception)
         {

@@ -45,11 +45,12 @@ internal sealed class EncryptionOptions
 
     public void SetContainerName(String containerName)
     {
-        // A new container drops the RSA provider and the cached key and IV. The next GetKey or
+        // A new container disposes the RSA provider and drops the cached key and IV. The next GetKey or
         // GetInitVector builds them again.
         if (containerName != this._containerName)
         {
             this._containerName = containerName;
+            this._rsaProvider.Dispose();
             this._rsaProvider = CryptoHelper.CreateRsaProvider();
             this._key = null;
             this._initVector = null;
@@ -109,7 +110,7 @@ internal sealed class EncryptionOptions
 
     public Int32 GetMaxLength()
     {
-        if (!this._unlimited)
+        if (this._unlimited)
         {
             return Int32.MaxValue;
         }

@@ -10,8 +10,8 @@ using System.Windows.Forms;
 internal sealed class IniFile
 {
     /// <summary>
-    /// Read and write rebuild this from the startup folder and assembly name on every call. Any
-    /// value set through SetPath is replaced.
+    /// Read and write build this from the startup folder and assembly name when SetPath has not
+    /// given a path.
     /// </summary>
     private static String _path;
 
@@ -32,7 +32,7 @@ internal sealed class IniFile
 
     private static void ResetPath()
     {
-        _path = Application.StartupPath + StringTable.Get(-1169754986) + Assembly.GetExecutingAssembly().GetName().Name + StringTable.Get(-1169756010);
+        _path = _path ?? Application.StartupPath + StringTable.Get(-1169754986) + Assembly.GetExecutingAssembly().GetName().Name + StringTable.Get(-1169756010);
     }
 
     internal static String GetPath()

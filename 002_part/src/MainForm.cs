@@ -1192,8 +1192,9 @@ internal sealed class MainForm : Form
         // to equal the combo value.
         ControlHelpers.SelectComboItemByValue(cb_MODEL, м_iID_MODEL.ToString());
         // The cards are loaded for whichever model the combo ended up on, so an id that matches no
-        // item still leads to a consistent card and section state.
-        L_LoadCard(ControlHelpers.GetComboSelectedValue(cb_MODEL));
+        // item still leads to a consistent card and section state. The stored card is selected
+        // again when that model holds it.
+        L_LoadCard((int)IniFile.ReadLong(StringTable.Get(-1169756906), StringTable.Get(-1169764570), 0L));
         // The flag is cleared only after cards and sections are loaded. Anything that changes the
         // selection later, from a user or from a direct handler call, runs the full reload path.
         m_BoFormLoad = false;
@@ -1632,7 +1633,7 @@ internal sealed class MainForm : Form
     {
         try
         {
-            if (dg_SECTION.SelectedRows.Count > 0)
+            if (dg_VARIANT.SelectedRows.Count > 0)
             {
                 this.Enabled = false;
                 DetailEditForm CLS_EDIT_VARIANT = new DetailEditForm();

@@ -166,11 +166,11 @@ sealed class RecordEntity
             sbuf.Append("INSERT INTO dbo.PLAN ([PROJECTID], [PLANACCESSID], [DESCR], [NCOUNT], [NSTATUS]) VALUES");
 
 
-            string fmt = " ({0}, {1}, {2}, {3}, {4})";
+            string fmt = " ('{0}', '{1}', '{2}', {3}, {4})";
             DataSet ds;
 
-            // NCOUNT and NSTATUS are written as bare numbers, while the other columns go through
-            // Database.Escape.
+            // NCOUNT and NSTATUS are written as bare numbers, while the other columns are quoted
+            // once, through Database.Escape.
             sbuf.Append(string.Format(fmt,
                 Database.Escape(mi_PROJECTID.ToString()), Database.Escape(ms_PLANACCESSID.ToString()), Database.Escape(ms_DESCR), mi_NCOUNT.ToString(), mi_NSTATUS.ToString()));
 
@@ -189,9 +189,9 @@ sealed class RecordEntity
             StringBuilder sbuf = new StringBuilder();
 
             sbuf.Append("UPDATE dbo.PLAN SET ");
-            sbuf.Append(" [PROJECTID] = " + Database.Escape(mi_PROJECTID.ToString()));
-            sbuf.Append(",[PLANACCESSID] = " + Database.Escape(ms_PLANACCESSID.ToString()));
-            sbuf.Append(",[DESCR] = " + Database.Escape(ms_DESCR));
+            sbuf.Append(" [PROJECTID] = '" + Database.Escape(mi_PROJECTID.ToString()) + "'");
+            sbuf.Append(",[PLANACCESSID] = '" + Database.Escape(ms_PLANACCESSID.ToString()) + "'");
+            sbuf.Append(",[DESCR] = '" + Database.Escape(ms_DESCR) + "'");
             sbuf.Append(",[NCOUNT] = " + mi_NCOUNT.ToString());
             sbuf.Append(",[NSTATUS] = " + mi_NSTATUS.ToString());
             sbuf.Append(" WHERE [NID] = " + Mode.ToString());

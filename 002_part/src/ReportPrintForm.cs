@@ -293,11 +293,10 @@ sealed class ReportPrintForm : Form
     {
         StringBuilder SQLPL = new StringBuilder();
 
-        SQLPL.Append("select INDISK, max(WHEELBASE) MXWB, min(WHEELBASE) MNWB ");
+        SQLPL.Append("select INDISK, max(WHEELBASE) MXWB, min(WHEELBASE) MNWB, seikan_number, WHEELBASE, SGYOLBL ");
         SQLPL.Append("from PRDCMAIN ");
         SQLPL.Append("where (INDISK > '') ");
         SQLPL.Append("and (SUNTH = '**') ");
-        SQLPL.Append("group by INDISK, (WHEELBASE/100) ");
         if (ControlHelpers.GetComboSelectedValue(cbWB) == 0)
         {
             SQLPL.Append(string.Format("and (INDISK = '{0}') ", ControlHelpers.GetComboSelectedValue(cbINDISK)));
@@ -306,6 +305,7 @@ sealed class ReportPrintForm : Form
         {
             SQLPL.Append(string.Format("and (WHEELBASE = '{0}') ", ControlHelpers.GetComboSelectedValue(cbWB)));
         }
+        SQLPL.Append("group by INDISK, (WHEELBASE/100), seikan_number, WHEELBASE, SGYOLBL ");
         SQLPL.Append("order by seikan_number, WHEELBASE;");
 
         dsAP = Database.Query(SQLPL.ToString());
@@ -399,10 +399,12 @@ sealed class ReportPrintForm : Form
     }
 
     /// <summary>
-    /// Queries again for every job, because PrintPage removes rows from dsAP as it draws them.
+    /// Queries again for every job, because PrintPage removes rows from dsAP as it draws them, and
+    /// numbers the job's pages from 1.
     /// </summary>
     private void BeginPrint(object sender, System.Drawing.Printing.PrintEventArgs e)
     {
+        dPage = 1;
         SelFile();
     }
 
@@ -422,7 +424,7 @@ sealed class ReportPrintForm : Form
         if (Database.HasRows(dsAP))
         {
             int wSeq;
-            System.Drawing.Pen fLine = new Pen(Color.Black, 1);
+            System.Drawing.Pen fLine = Pens.Black;
             Font fp;
             RectangleF dp;
             StringFormat st = new StringFormat();
@@ -477,6 +479,7 @@ sealed class ReportPrintForm : Form
                 dp = new RectangleF(KAKU(e, 68) + 1, dHeight + 1, KAKU(e, 92) - KAKU(e, 68) - 2, 78);
                 st.Alignment = StringAlignment.Near;
                 e.Graphics.DrawString(detail.GetBarcode(), fp, Brushes.Black, dp, st);
+                fp.Dispose();
                 // Removing the drawn row is what moves the next call forward. When the table is
                 // empty, the job ends.
                 dsAP.Tables[0].Rows.RemoveAt(0);
@@ -500,8 +503,9 @@ sealed class ReportPrintForm : Form
                     break;
                 }
             }
+            st.Dispose();
         }
-        // Counts pages across PrintPage calls. Only PreviewDocument resets it.
+        // Counts pages across PrintPage calls. Each job starts again at 1 in BeginPrint.
         dPage++;
     }
 
@@ -511,7 +515,7 @@ sealed class ReportPrintForm : Form
     /// </summary>
     private void PrintHeader(System.Drawing.Printing.PrintPageEventArgs ev, string Indisk, int wbase)
     {
-        Record pData = new Record(wbase);
+        Record pData = new Record(dRun);
         ProfileRecord um = new ProfileRecord(pData.GetProfileId());
         RectangleF dp;
         StringFormat st = new StringFormat();
@@ -525,9 +529,10 @@ sealed class ReportPrintForm : Form
         iList.DrawHeader(ev, um.GetName(), pData.GetChange(), string.Format("Page : {0}", dPage));
         iList.DrawFooter(ev, DateTime.Now.ToString("yyyy/MM/dd  HH:mm"), "", string.Format("Page : {0}", dPage.ToString()));
 
-        System.Drawing.Pen fLine = new Pen(Color.Black, 1);
+        System.Drawing.Pen fLine = Pens.Black;
         dHeight = 180;
 
+        fp.Dispose();
         fp = new Font("ＭＳ 明朝", 8, FontStyle.Bold, GraphicsUnit.Point);
         ev.Graphics.DrawRectangle(fLine, ev.MarginBounds.Left, dHeight, ev.MarginBounds.Right - ev.MarginBounds.Left, fp.Height);
         ev.Graphics.DrawLine(fLine, KAKU(ev, 15), dHeight, KAKU(ev, 15), dHeight + fp.Height);
@@ -538,6 +543,7 @@ sealed class ReportPrintForm : Form
         ev.Graphics.DrawLine(fLine, KAKU(ev, 96), dHeight, KAKU(ev, 96), dHeight + fp.Height);
 
         dHeight += 1;
+        fp.Dispose();
         fp = new Font("ＭＳ 明朝", 6, FontStyle.Regular, GraphicsUnit.Point);
         dp = new RectangleF((ev.MarginBounds.X + 1), dHeight, KAKU(ev, 15) - 1, fp.Height);
         st.Alignment = StringAlignment.Near;
@@ -563,6 +569,8 @@ sealed class ReportPrintForm : Form
 
         // Rows start directly under the heading text, at 181 plus the 6 pt font height.
         dHeight += fp.Height;
+        fp.Dispose();
+        st.Dispose();
     }
 
     // 印刷列を計算するルーチン

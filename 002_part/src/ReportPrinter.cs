@@ -51,16 +51,19 @@ sealed class ReportPrinter : PrintDocument
                 HeaderRect, sf);
 
             sf.Alignment = StringAlignment.Center;
-            e.Graphics.DrawString(sTitle.Trim(), new Font("Arial", 10, FontStyle.Bold), Brushes.Black, HeaderRect, sf);
+            using (Font pTitleFont = new Font("Arial", 10, FontStyle.Bold))
+                e.Graphics.DrawString(sTitle.Trim(), pTitleFont, Brushes.Black, HeaderRect, sf);
 
             sf.Alignment = StringAlignment.Far;
             e.Graphics.DrawString(sRightHeader.Trim(), pHeaderFont, Brushes.Black,
                 HeaderRect, sf);
 
-            e.Graphics.DrawLine(new Pen(Color.Black, 1), e.MarginBounds.Left,
+            e.Graphics.DrawLine(Pens.Black, e.MarginBounds.Left,
                 (e.MarginBounds.Top + pHeaderFont.Height), e.MarginBounds.Right, (e.MarginBounds.Top + pHeaderFont.Height));
 
             iTopMargin = (e.MarginBounds.Top + pHeaderFont.Height);
+            pHeaderFont.Dispose();
+            sf.Dispose();
         }
         catch (Exception err)
         {
@@ -97,9 +100,11 @@ sealed class ReportPrinter : PrintDocument
             e.Graphics.DrawString(sRightFooter, pFooterFont,
                 Brushes.Black, FooterRect, sf);
 
-            e.Graphics.DrawLine(new Pen(Color.Black, 1), e.MarginBounds.Left,
+            e.Graphics.DrawLine(Pens.Black, e.MarginBounds.Left,
                 (e.MarginBounds.Top + e.MarginBounds.Height) - pFooterFont.Height - 2,
                 e.MarginBounds.Right, (e.MarginBounds.Top + e.MarginBounds.Height) - pFooterFont.Height - 2);
+            pFooterFont.Dispose();
+            sf.Dispose();
         }
         catch (Exception err)
         {

@@ -143,14 +143,14 @@ sealed class ConfigForm : Form
         // 
         this.backupMenuItem.Name = "backupMenuItem";
         this.backupMenuItem.Size = new System.Drawing.Size(147, 22);
-        this.backupMenuItem.Text = "&Backup Database";
+        this.backupMenuItem.Text = "&Restore Database";
         this.backupMenuItem.Click += new System.EventHandler(this.backupMenuItem_Click);
         // 
         // restoreMenuItem
         // 
         this.restoreMenuItem.Name = "restoreMenuItem";
         this.restoreMenuItem.Size = new System.Drawing.Size(147, 22);
-        this.restoreMenuItem.Text = "&Restore Database";
+        this.restoreMenuItem.Text = "&Close";
         this.restoreMenuItem.Click += new System.EventHandler(this.restoreMenuItem_Click);
         // 
         // helpMenuItem
@@ -365,7 +365,7 @@ sealed class ConfigForm : Form
             oDialog.FileName = this.restorePathLabel.Text;
         }
 
-        if (this.expressRadioButton.Checked)
+        if (this.serverRadioButton.Checked)
         {
             oDialog.Title = "TestPlan SQL Server 2005 Database File";
             oDialog.Filter = "Database files (*.bak)|*.bak";
@@ -490,18 +490,18 @@ sealed class ConfigForm : Form
         }
 
         string temp = this.restorePathLabel.Text;
-        string sstartup = Application.StartupPath + @"\Database.mdf";
+        string sstartup = Application.StartupPath + @"\";
 
         if (temp.IndexOf(@"\") >= 0)
         {
             temp = temp.Substring(0, temp.LastIndexOf(@"\") + 1);
         }
 
-        File.SetAttributes(string.Format(@"{0}TestPlan_default.mdf", temp), FileAttributes.Normal);
-        File.SetAttributes(string.Format(@"{0}TestPlan_default_log.ldf", temp), FileAttributes.Normal);
-        File.SetAttributes(string.Format(@"{0}TestPlan_default_log.LDF", temp), FileAttributes.Normal);
+        if (File.Exists(string.Format(@"{0}TestPlan_default.mdf", temp))) File.SetAttributes(string.Format(@"{0}TestPlan_default.mdf", temp), FileAttributes.Normal);
+        if (File.Exists(string.Format(@"{0}TestPlan_default_log.ldf", temp))) File.SetAttributes(string.Format(@"{0}TestPlan_default_log.ldf", temp), FileAttributes.Normal);
+        if (File.Exists(string.Format(@"{0}TestPlan_default_log.LDF", temp))) File.SetAttributes(string.Format(@"{0}TestPlan_default_log.LDF", temp), FileAttributes.Normal);
         
-        File.SetAttributes(string.Format(@"{0}Database.mdf", temp), FileAttributes.Normal);
+        if (File.Exists(string.Format(@"{0}Database.mdf", temp))) File.SetAttributes(string.Format(@"{0}Database.mdf", temp), FileAttributes.Normal);
         
         File.Delete(string.Format(@"{0}TestPlan_default.mdf", temp));
         File.Delete(string.Format(@"{0}TestPlan_default_log.ldf", temp));
@@ -511,14 +511,13 @@ sealed class ConfigForm : Form
 
         File.Copy(string.Format(@"{0}TestPlan_default.mdf", sstartup), string.Format(@"{0}TestPlan_default.mdf", temp));
         File.Copy(string.Format(@"{0}TestPlan_default_log.ldf", sstartup), string.Format(@"{0}TestPlan_default_log.ldf", temp));
-        File.Copy(string.Format(@"{0}TestPlan_default_log.LDF", sstartup), string.Format(@"{0}TestPlan_default_log.LDF", temp));
+        File.Copy(string.Format(@"{0}TestPlan_default_log.LDF", sstartup), string.Format(@"{0}TestPlan_default_log.LDF", temp), true);
 
         File.Copy(string.Format(@"{0}Database.mdf", sstartup), string.Format(@"{0}Database.mdf", temp));
 
         File.SetAttributes(string.Format(@"{0}TestPlan_default_log.LDF", temp), FileAttributes.Normal);
 
-        WritePrivateProfileString("TestPlan", "Restore", this.restorePathLabel.Text.Substring(this.restorePathLabel.Text.LastIndexOf(@"\") + 1),
-            string.Format(@"{0}TestPlan_default_log.LDF", temp));
+        IniFile.WriteString("TestPlan", "Restore", this.restorePathLabel.Text.Substring(this.restorePathLabel.Text.LastIndexOf(@"\") + 1));
     }
 }
 
@@ -797,6 +796,7 @@ sealed class AccountRecord
         this.ph = string.Empty;
         this.pi = string.Empty;
         this.po = string.Empty;
+        this.pp = string.Empty;
     }
 
     internal DataSet QueryAll()
