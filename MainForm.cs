@@ -1179,7 +1179,7 @@ internal sealed class MainForm : Form
     }
 
     // ИНИЦИАЛИЗАЦИЯ ИНТЕРФЕЙСА
-    private void L_InitInterface(int м_iID_MODEL) {
+    private void L_InitInterface(int iID_Model) {
         // The flag stays set while the combos are cleared and refilled, so the
         // SelectedIndexChanged handlers only refresh button states and do not reload data or write
         // the settings file in the middle of the rebuild.
@@ -1190,7 +1190,7 @@ internal sealed class MainForm : Form
         ControlHelpers.FillComboFromDataSet(cb_MODEL, l_dataSet, StringTable.Get(-1169756869), StringTable.Get(-1169752262));
         // The id is matched against item values as a string, so the text form of the stored id has
         // to equal the combo value.
-        ControlHelpers.SelectComboItemByValue(cb_MODEL, м_iID_MODEL.ToString());
+        ControlHelpers.SelectComboItemByValue(cb_MODEL, iID_Model.ToString());
         // The cards are loaded for whichever model the combo ended up on, so an id that matches no
         // item still leads to a consistent card and section state. The stored card is selected
         // again when that model holds it.
@@ -1308,15 +1308,15 @@ internal sealed class MainForm : Form
         {
             // Чтобы главная форма не была доступна, когда открыта дочерняя форма
             this.Enabled = false;
-            MainForm2 л_MainForm2 = new MainForm2();
+            MainForm2 l_MainForm2 = new MainForm2();
             // Id 0 opens the dialog for a new model. A non-zero id afterwards means a model was
             // saved.
-            л_MainForm2.SetModelId(0);
-            л_MainForm2.ShowDialog();
-            if (л_MainForm2.GetModelId() != 0)
+            l_MainForm2.SetModelId(0);
+            l_MainForm2.ShowDialog();
+            if (l_MainForm2.GetModelId() != 0)
             {
-                L_InitInterface(л_MainForm2.GetModelId());
-                IniFile.WriteLong(StringTable.Get(-1169752875), StringTable.Get(-1169764570), л_MainForm2.GetModelId());
+                L_InitInterface(l_MainForm2.GetModelId());
+                IniFile.WriteLong(StringTable.Get(-1169752875), StringTable.Get(-1169764570), l_MainForm2.GetModelId());
                 L_FormEnabled();
                 // At this point the flag is already cleared, so this direct call reloads the
                 // interface once more and rewrites the stored model id.
@@ -1340,13 +1340,13 @@ internal sealed class MainForm : Form
     {
         try
         {
-            MainForm2 л_MainForm2 = new MainForm2();
-            л_MainForm2.SetModelId(ControlHelpers.GetComboSelectedValue(cb_MODEL));
-            л_MainForm2.ShowDialog();
-            if (л_MainForm2.GetModelId() != 0)
+            MainForm2 l_MainForm2 = new MainForm2();
+            l_MainForm2.SetModelId(ControlHelpers.GetComboSelectedValue(cb_MODEL));
+            l_MainForm2.ShowDialog();
+            if (l_MainForm2.GetModelId() != 0)
             {
-                L_InitInterface(л_MainForm2.GetModelId());
-                IniFile.WriteLong(StringTable.Get(-1169752875), StringTable.Get(-1169764570), л_MainForm2.GetModelId());
+                L_InitInterface(l_MainForm2.GetModelId());
+                IniFile.WriteLong(StringTable.Get(-1169752875), StringTable.Get(-1169764570), l_MainForm2.GetModelId());
                 L_FormEnabled();
                 cb_MODEL_SelectedIndexChanged(sender, e);
             }
