@@ -20,9 +20,9 @@ sealed class ConfigForm : Form
 
     private System.Windows.Forms.ToolStripMenuItem fileMenuItem;
 
-    private System.Windows.Forms.ToolStripMenuItem backupMenuItem;
-
     private System.Windows.Forms.ToolStripMenuItem restoreMenuItem;
+
+    private System.Windows.Forms.ToolStripMenuItem closeMenuItem;
 
     private System.Windows.Forms.ToolStripMenuItem helpMenuItem;
 
@@ -85,8 +85,8 @@ sealed class ConfigForm : Form
         this.fileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.browseMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.fileSeparator = new System.Windows.Forms.ToolStripSeparator();
-        this.backupMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.restoreMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.closeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.helpMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.formatGroupBox = new System.Windows.Forms.GroupBox();
         this.serverRadioButton = new System.Windows.Forms.RadioButton();
@@ -121,8 +121,8 @@ sealed class ConfigForm : Form
         this.fileMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
         this.browseMenuItem,
         this.fileSeparator,
-        this.backupMenuItem,
-        this.restoreMenuItem});
+        this.restoreMenuItem,
+        this.closeMenuItem});
         this.fileMenuItem.Name = "fileMenuItem";
         this.fileMenuItem.Size = new System.Drawing.Size(35, 20);
         this.fileMenuItem.Text = "&File";
@@ -139,19 +139,19 @@ sealed class ConfigForm : Form
         this.fileSeparator.Name = "fileSeparator";
         this.fileSeparator.Size = new System.Drawing.Size(144, 6);
         // 
-        // backupMenuItem
-        // 
-        this.backupMenuItem.Name = "backupMenuItem";
-        this.backupMenuItem.Size = new System.Drawing.Size(147, 22);
-        this.backupMenuItem.Text = "&Restore Database";
-        this.backupMenuItem.Click += new System.EventHandler(this.backupMenuItem_Click);
-        // 
         // restoreMenuItem
         // 
         this.restoreMenuItem.Name = "restoreMenuItem";
         this.restoreMenuItem.Size = new System.Drawing.Size(147, 22);
-        this.restoreMenuItem.Text = "&Close";
+        this.restoreMenuItem.Text = "&Restore Database";
         this.restoreMenuItem.Click += new System.EventHandler(this.restoreMenuItem_Click);
+        // 
+        // closeMenuItem
+        // 
+        this.closeMenuItem.Name = "closeMenuItem";
+        this.closeMenuItem.Size = new System.Drawing.Size(147, 22);
+        this.closeMenuItem.Text = "&Close";
+        this.closeMenuItem.Click += new System.EventHandler(this.closeMenuItem_Click);
         // 
         // helpMenuItem
         // 
@@ -387,11 +387,11 @@ sealed class ConfigForm : Form
     }
 
     /// <summary>
-    /// Handles the menubar backup database click event
+    /// Handles the menubar restore database click event
     /// </summary>
     /// <param name="Sender">System Object</param>
     /// <param name="es">EventArgs</param>
-    private void backupMenuItem_Click(object Sender, System.EventArgs es)
+    private void restoreMenuItem_Click(object Sender, System.EventArgs es)
     {
         if (this.expressRadioButton.Checked)
         {
@@ -408,11 +408,11 @@ sealed class ConfigForm : Form
             MessageBoxButtons.OK, MessageBoxIcon.Information);
     }
     /// <summary>
-    /// Handles the menubar restore database click event
+    /// Handles the menubar close click event
     /// </summary>
     /// <param name="Sender">System Object</param>
     /// <param name="es">EventArgs</param>
-    private void restoreMenuItem_Click(object Sender, System.EventArgs es)
+    private void closeMenuItem_Click(object Sender, System.EventArgs es)
     {
         this.Close();
     }
@@ -466,7 +466,7 @@ sealed class ConfigForm : Form
     /// <param name="es">EventArgs</param>
     private void restoreButton_Click(object Sender, System.EventArgs es)
     {
-        backupMenuItem_Click(Sender, es);
+        restoreMenuItem_Click(Sender, es);
     }
     /// <summary>
     /// Handles the control click event
@@ -475,7 +475,7 @@ sealed class ConfigForm : Form
     /// <param name="es">EventArgs</param>
     private void closeButton_Click(object Sender, System.EventArgs es)
     {
-        restoreMenuItem_Click(Sender, es);
+        closeMenuItem_Click(Sender, es);
     }
 
     /// <summary>
@@ -523,10 +523,10 @@ sealed class ConfigForm : Form
 
 sealed class ProfileRecord
 {
-    private int pa = 0;
-    private Guid pb = Guid.NewGuid();
-    private string pc = string.Empty;
-    private string pd = string.Empty;
+    private int _id = 0;
+    private Guid _guid = Guid.NewGuid();
+    private string _name = string.Empty;
+    private string _description = string.Empty;
 
     /// <summary>
     /// Constructor - No Arguments
@@ -549,37 +549,37 @@ sealed class ProfileRecord
     }
     internal int GetId()
     {
-        return this.pa;
+        return this._id;
     }
     internal Guid GetGuid()
     {
-        return this.pb;
+        return this._guid;
     }
     internal string GetName()
     {
-        return this.pc;
+        return this._name;
     }
     internal void SetName(string value)
     {
-        this.pc = value;
+        this._name = value;
     }
     internal string GetDescription()
     {
-        return this.pd;
+        return this._description;
     }
     internal void SetDescription(string value)
     {
-        this.pd = value;
+        this._description = value;
     }
     /// <summary>
     /// Initialize properties to default values
     /// </summary>
     private void Initialize()
     {
-        this.pa = 0;
-        this.pb = Guid.NewGuid();
-        this.pc = string.Empty;
-        this.pd = string.Empty;
+        this._id = 0;
+        this._guid = Guid.NewGuid();
+        this._name = string.Empty;
+        this._description = string.Empty;
     }
 
     internal DataSet QueryAll()
@@ -593,7 +593,7 @@ sealed class ProfileRecord
 
     internal int LoadById(int nId)
     {
-        int zZ = 0;
+        int nResult = 0;
 
         this.Initialize();
 
@@ -606,49 +606,49 @@ sealed class ProfileRecord
         {
             DataRow oDataRow = oDataSet.Tables[0].Rows[0];
 
-            this.pa = DataHelper.GetInt32(
+            this._id = DataHelper.GetInt32(
                 oDataRow["RealID"], 0);
-            this.pb = DataHelper.GetGuid(
+            this._guid = DataHelper.GetGuid(
                 oDataRow["Guid"], Guid.NewGuid());
-            this.pc = DataHelper.GetString(
+            this._name = DataHelper.GetString(
                 oDataRow["UserName"], string.Empty);
-            this.pd = DataHelper.GetString(
+            this._description = DataHelper.GetString(
                 oDataRow["Password"], string.Empty);
 
-            zZ = this.pa;
+            nResult = this._id;
         }
 
-        return zZ;
+        return nResult;
     }
     internal int LoadByText(string nId)
     {
         return this.LoadById(DataHelper.ParseInt(nId));
     }
 
-    internal int Save(int nSaveType)
+    internal int Save(int nId)
     {
-        int zZ = 0;
+        int nResult = 0;
 
         StringBuilder oSB = new StringBuilder();
 
-        if (nSaveType == 0)
+        if (nId == 0)
         {
             oSB.Append("INSERT INTO tblUser(UserGUID, UserName, [Password])");
             oSB.Append(string.Format("VALUES ('{0}', '{1}', '{2}')", 
-                Database.Escape(this.pb.ToString()), 
-                Database.Escape(this.pc), 
-                Database.Escape(this.pd)));
+                Database.Escape(this._guid.ToString()), 
+                Database.Escape(this._name), 
+                Database.Escape(this._description)));
 
             Database.Execute(oSB.ToString());
 
             DataSet oDataSet = Database.Query(
                 string.Format(
                 "SELECT UserId FROM tblUser WHERE UserGUID = '{0}'", 
-                Database.Escape(this.pb.ToString())));
+                Database.Escape(this._guid.ToString())));
 
             if (Database.HasRows(oDataSet))
             {
-                zZ = this.LoadById(DataHelper.GetInt32(
+                nResult = this.LoadById(DataHelper.GetInt32(
                     oDataSet.Tables[0].Rows[0]["UserId"], 0));
             }
         }
@@ -658,25 +658,25 @@ sealed class ProfileRecord
             oSB.Append(
                 string.Format(
                 " SET UserName = '{0}'", 
-                Database.Escape(this.pc)));
+                Database.Escape(this._name)));
             oSB.Append(
                 string.Format(
                 ", [Password] = '{0}'", 
-                Database.Escape(this.pd)));
+                Database.Escape(this._description)));
             oSB.Append(
                 string.Format(
-                " WHERE UserId = {0}", nSaveType));
+                " WHERE UserId = {0}", nId));
 
             Database.Execute(oSB.ToString());
 
-            zZ = nSaveType;
+            nResult = nId;
         }
 
-        return zZ;
+        return nResult;
     }
-    internal int SaveByText(string nSaveType)
+    internal int SaveByText(string nId)
     {
-        return this.Save(DataHelper.ParseInt(nSaveType));
+        return this.Save(DataHelper.ParseInt(nId));
     }
 
     internal void Delete(int nId)
@@ -698,13 +698,13 @@ sealed class ProfileRecord
 
 sealed class AccountRecord
 {
-    private int pe = 0;
-    private Guid pf = Guid.Empty;
-    private string pg = string.Empty;
-    private string ph = string.Empty;
-    private string pi = string.Empty;
-    private string po = string.Empty;
-    private string pp = string.Empty;
+    private int _id = 0;
+    private Guid _guid = Guid.Empty;
+    private string _number = string.Empty;
+    private string _name = string.Empty;
+    private string _result = string.Empty;
+    private string _state = string.Empty;
+    private string _issueId = string.Empty;
 
     /// <summary>
     /// Constructor - No Arguments
@@ -728,61 +728,61 @@ sealed class AccountRecord
 
     internal int GetId()
     {
-        return this.pe;
+        return this._id;
     }
 
     internal Guid GetGuid()
     {
-        return this.pf;
+        return this._guid;
     }
     internal void SetGuid(Guid value)
     {
-        this.pf = value;
+        this._guid = value;
     }
 
-    internal string GetTitle()
+    internal string GetNumber()
     {
-        return this.pg;
+        return this._number;
     }
-    internal void SetTitle(string value)
+    internal void SetNumber(string value)
     {
-        this.pg = value;
-    }
-
-    internal string GetStreet()
-    {
-        return this.ph;
-    }
-    internal void SetStreet(string value)
-    {
-        this.ph = value;
+        this._number = value;
     }
 
-    internal string GetCity()
+    internal string GetName()
     {
-        return this.pi;
+        return this._name;
     }
-    internal void SetCity(string value)
+    internal void SetName(string value)
     {
-        this.pi = value;
-    }
-
-    internal string GetZip()
-    {
-        return this.po;
-    }
-    internal void SetZip(string value)
-    {
-        this.po = value;
+        this._name = value;
     }
 
-    public string GetComment()
+    internal string GetResult()
     {
-        return this.pp;
+        return this._result;
     }
-    public void SetComment(string value)
+    internal void SetResult(string value)
     {
-        this.pp = value;
+        this._result = value;
+    }
+
+    internal string GetState()
+    {
+        return this._state;
+    }
+    internal void SetState(string value)
+    {
+        this._state = value;
+    }
+
+    public string GetIssueId()
+    {
+        return this._issueId;
+    }
+    public void SetIssueId(string value)
+    {
+        this._issueId = value;
     }
 
     /// <summary>
@@ -790,13 +790,13 @@ sealed class AccountRecord
     /// </summary>
     private void Initialize()
     {
-        this.pe = 0;
-        this.pf = Guid.NewGuid();
-        this.pg = string.Empty;
-        this.ph = string.Empty;
-        this.pi = string.Empty;
-        this.po = string.Empty;
-        this.pp = string.Empty;
+        this._id = 0;
+        this._guid = Guid.NewGuid();
+        this._number = string.Empty;
+        this._name = string.Empty;
+        this._result = string.Empty;
+        this._state = string.Empty;
+        this._issueId = string.Empty;
     }
 
     internal DataSet QueryAll()
@@ -819,7 +819,7 @@ sealed class AccountRecord
 
     internal int LoadById(int nId)
     {
-        int zZ = 0;
+        int nResult = 0;
 
         this.Initialize();
 
@@ -833,55 +833,55 @@ sealed class AccountRecord
         {
             DataRow oDataRow = oDataSet.Tables[0].Rows[0];
 
-            this.pe = DataHelper.GetInt32(
+            this._id = DataHelper.GetInt32(
                 oDataRow["RealID"], 0);
-            this.pf = DataHelper.GetGuid(
+            this._guid = DataHelper.GetGuid(
                 oDataRow["RealGuid"], Guid.Empty);
-            this.pg = DataHelper.GetString(
+            this._number = DataHelper.GetString(
                 oDataRow["TestCaseNum"], string.Empty);
-            this.ph = DataHelper.GetString(
+            this._name = DataHelper.GetString(
                 oDataRow["TestCaseName"], string.Empty);
-            this.pi = DataHelper.GetString(
+            this._result = DataHelper.GetString(
                 oDataRow["TestResult"], string.Empty);
-            this.po = DataHelper.GetString(
+            this._state = DataHelper.GetString(
                 oDataRow["TestState"], string.Empty);
 
-            zZ = this.pe;
+            nResult = this._id;
         }
 
-        return zZ;
+        return nResult;
     }
     internal int LoadByText(string nId)
     {
         return this.LoadById(DataHelper.ParseInt(nId));
     }
 
-    internal int Save(int nSaveType)
+    internal int Save(int nId)
     {
-        int zZ = 0;
+        int nResult = 0;
 
         StringBuilder oSB = new StringBuilder();
 
-        if (nSaveType == 0)
+        if (nId == 0)
         {
             oSB.Append("INSERT INTO tblTestCase (TestCaseGUID, TestCaseNum, TestCaseName, TestResult, TestState, IssueID)");
             oSB.Append(
                 string.Format(" VALUES ('{0}', '{1}', '{2}', '{3}', '{4}', '{5}')", 
-                            Database.Escape(this.pf.ToString()), 
-                            Database.Escape(this.pg), 
-                            Database.Escape(this.ph), 
-                            Database.Escape(this.pi), 
-                            Database.Escape(this.po), 
-                            Database.Escape(this.pp)));
+                            Database.Escape(this._guid.ToString()), 
+                            Database.Escape(this._number), 
+                            Database.Escape(this._name), 
+                            Database.Escape(this._result), 
+                            Database.Escape(this._state), 
+                            Database.Escape(this._issueId)));
             Database.Execute(oSB.ToString());
 
             DataSet oDataSet = Database.Query(
                 string.Format("SELECT TestCaseId FROM tblTestCase WHERE TestCaseGUID = '{0}'", 
-                Database.Escape(this.pf.ToString())));
+                Database.Escape(this._guid.ToString())));
 
             if (Database.HasRows(oDataSet))
             {
-                zZ = DataHelper.ParseInt(
+                nResult = DataHelper.ParseInt(
                     oDataSet.Tables[0].Rows[0][0].ToString());
             }
         }
@@ -891,44 +891,41 @@ sealed class AccountRecord
             oSB.Append(
                 string.Format(
                 " SET TestCaseNum = '{0}'",
-                            Database.Escape(this.pg)));
+                            Database.Escape(this._number)));
             oSB.Append(
                 string.Format(
                 ", TestCaseName = '{0}'",
-                            Database.Escape(this.ph)));
+                            Database.Escape(this._name)));
             oSB.Append(
                 string.Format(
                 ", TestResult = '{0}'",
-                            Database.Escape(this.pi)));
+                            Database.Escape(this._result)));
             oSB.Append(
                 string.Format(
                 ", TestState = '{0}'",
-                            Database.Escape(this.po)));
+                            Database.Escape(this._state)));
             oSB.Append(
-                string.Format(" WHERE TestCaseID = {0}", nSaveType));
+                string.Format(" WHERE TestCaseID = {0}", nId));
 
             Database.Execute(oSB.ToString());
 
-            zZ = nSaveType;
+            nResult = nId;
         }
 
-        return zZ;
+        return nResult;
     }
-    internal int SaveByText(string nSaveType)
+    internal int SaveByText(string nId)
     {
-        return this.Save(DataHelper.ParseInt(nSaveType));
+        return this.Save(DataHelper.ParseInt(nId));
     }
 
     internal int ResetByGuid(Guid oGuid)
     {
-        int zZ = 0;
-
         string sQuery = string.Format("DELETE FROM tblTestCase WHERE TestCaseGUID = '{0}'",
             Database.Escape(oGuid.ToString()));
         Database.Execute(sQuery);
 
-        zZ = this.Save(0);
-        return zZ;
+        return this.Save(0);
     }
 
     internal void DeleteById(int nId)
