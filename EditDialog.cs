@@ -9,7 +9,7 @@ using System.Windows.Forms;
 internal sealed class EditDialog : Form
 {
     private Int32 _selectedId;
-    private Int32 _defaultId;
+    private Int32 _cardId;
     private IContainer components;
     private MenuStrip menuStrip;
     private ToolStripMenuItem fileMenuItem;
@@ -42,14 +42,14 @@ internal sealed class EditDialog : Form
         this._selectedId = id;
     }
 
-    public Int32 GetDefaultId()
+    public Int32 GetCardId()
     {
-        return this._defaultId;
+        return this._cardId;
     }
 
-    public void SetDefaultId(Int32 id)
+    public void SetCardId(Int32 id)
     {
-        this._defaultId = id;
+        this._cardId = id;
     }
 
     //事件处理
@@ -67,11 +67,11 @@ internal sealed class EditDialog : Form
     private void OnSaveClick(object sender, EventArgs e)
     {
         Profile profile = new Profile(this._selectedId);
-        // A new profile (status 0) takes _defaultId as its status. An existing profile keeps its
-        // own status.
-        if (profile.GetStatus() == 0)
+        // A new profile (card id 0) takes _cardId as its card. An existing profile keeps its
+        // own card.
+        if (profile.GetCardId() == 0)
         {
-            profile.SetStatus(this._defaultId);
+            profile.SetCardId(this._cardId);
         }
         profile.SetTitle(this.titleTextBox.Text);
         profile.SetDescription(this.descriptionTextBox.Text);

@@ -1504,14 +1504,14 @@ internal sealed class MainForm : Form
             // Чтобы главная форма не была доступна, когда открыта дочерняя форма
             this.Enabled = false;
             EditDialog CLS_NEW_SECTION = new EditDialog();
-            // Selected id 0 marks a new section. The default id passes in the card the section
+            // Selected id 0 marks a new section. The card id passes in the card the section
             // belongs to.
             CLS_NEW_SECTION.SetSelectedId(0);
-            CLS_NEW_SECTION.SetDefaultId(ControlHelpers.GetComboSelectedValue(cb_CARD));
+            CLS_NEW_SECTION.SetCardId(ControlHelpers.GetComboSelectedValue(cb_CARD));
             CLS_NEW_SECTION.ShowDialog();
             if (CLS_NEW_SECTION.GetSelectedId() != 0)
             {
-                L_LoadSection(CLS_NEW_SECTION.GetDefaultId());
+                L_LoadSection(CLS_NEW_SECTION.GetCardId());
                 // After the reload, the saved section is found again by its id rather than by row
                 // position.
                 ControlHelpers.SelectGridRowByValue(dg_SECTION, StringTable.Get(-1169752262), CLS_NEW_SECTION.GetSelectedId().ToString());
@@ -1542,11 +1542,11 @@ internal sealed class MainForm : Form
                 EditDialog CLS_EDIT_SECTION = new EditDialog();
                 int iID_SECTION = DataHelper.ParseInt(ControlHelpers.GetSelectedGridRowValue(dg_SECTION, StringTable.Get(-1169752262)));
                 CLS_EDIT_SECTION.SetSelectedId(iID_SECTION);
-                CLS_EDIT_SECTION.SetDefaultId(ControlHelpers.GetComboSelectedValue(cb_CARD));
+                CLS_EDIT_SECTION.SetCardId(ControlHelpers.GetComboSelectedValue(cb_CARD));
                 CLS_EDIT_SECTION.ShowDialog();
                 if (CLS_EDIT_SECTION.GetSelectedId() != 0)
                 {
-                    L_LoadSection(CLS_EDIT_SECTION.GetDefaultId());
+                    L_LoadSection(CLS_EDIT_SECTION.GetCardId());
                     ControlHelpers.SelectGridRowByValue(dg_SECTION, StringTable.Get(-1169752262), CLS_EDIT_SECTION.GetSelectedId().ToString());
                 }
             }
@@ -1573,7 +1573,7 @@ internal sealed class MainForm : Form
                 #region Описание переменных
                 int iID_SECTION = DataHelper.ParseInt(ControlHelpers.GetSelectedGridRowValue(dg_SECTION, StringTable.Get(-1169752262)));
                 // The section is read before it is deleted. Its title feeds the prompt, and its
-                // GetStatus value is still available afterwards to choose which section list to
+                // GetCardId value is still available afterwards to choose which section list to
                 // reload.
                 Profile l_Profile = new Profile(iID_SECTION);
                 #endregion
@@ -1582,7 +1582,7 @@ internal sealed class MainForm : Form
                     l_Profile.Delete(iID_SECTION);
                     // The reload uses the value from the object read before the delete, because
                     // the deleted row can no longer be queried.
-                    L_LoadSection(l_Profile.GetStatus());
+                    L_LoadSection(l_Profile.GetCardId());
                 }
             }
         }
@@ -1916,9 +1916,9 @@ internal sealed class MainForm : Form
             // The section moves up by lowering its stored value by 11 instead of swapping with its
             // neighbour. For example, 40 becomes 29. After the reload the row is found again by
             // its id, because its index may have changed.
-            l_Profile.SetLimit(l_Profile.GetLimit() - 11);
+            l_Profile.SetSortOrder(l_Profile.GetSortOrder() - 11);
             l_Profile.Save(iID_SECTION);
-            L_LoadSection(l_Profile.GetStatus());
+            L_LoadSection(l_Profile.GetCardId());
             ControlHelpers.SelectGridRowByValue(dg_SECTION, StringTable.Get(-1169752262), iID_SECTION.ToString());
         }
     }
@@ -1936,9 +1936,9 @@ internal sealed class MainForm : Form
             Profile l_Profile = new Profile(iID_SECTION);
             // This is the mirror of moving up: the stored value grows by 11, so 40 becomes 51. The
             // same id lookup below puts the selection back on the moved row.
-            l_Profile.SetLimit(l_Profile.GetLimit() + 11);
+            l_Profile.SetSortOrder(l_Profile.GetSortOrder() + 11);
             l_Profile.Save(iID_SECTION);
-            L_LoadSection(l_Profile.GetStatus());
+            L_LoadSection(l_Profile.GetCardId());
             ControlHelpers.SelectGridRowByValue(dg_SECTION, StringTable.Get(-1169752262), iID_SECTION.ToString());
         }
     }

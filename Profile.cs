@@ -9,8 +9,8 @@ internal sealed class Profile
 {
     private Int32 _id;
     private Guid _guid;
-    private Int32 _status;
-    private Int32 _limit;
+    private Int32 _cardId;
+    private Int32 _sortOrder;
     private String _title;
     private String _description;
     private String _notes;
@@ -42,24 +42,24 @@ internal sealed class Profile
         return this._guid;
     }
 
-    internal Int32 GetStatus()
+    internal Int32 GetCardId()
     {
-        return this._status;
+        return this._cardId;
     }
 
-    internal void SetStatus(Int32 status)
+    internal void SetCardId(Int32 cardId)
     {
-        this._status = status;
+        this._cardId = cardId;
     }
 
-    internal Int32 GetLimit()
+    internal Int32 GetSortOrder()
     {
-        return this._limit;
+        return this._sortOrder;
     }
 
-    internal void SetLimit(Int32 limit)
+    internal void SetSortOrder(Int32 sortOrder)
     {
-        this._limit = limit;
+        this._sortOrder = sortOrder;
     }
 
     internal String GetTitle()
@@ -99,25 +99,25 @@ internal sealed class Profile
         // The Guid is what Save uses to find a newly inserted row again, so each unsaved profile
         // needs a fresh one.
         this._guid = Guid.NewGuid();
-        this._status = 0;
-        // An unsaved profile gets a limit of 999999. A loaded row whose column is null gets 0
+        this._cardId = 0;
+        // An unsaved profile gets a sort order of 999999. A loaded row whose column is null gets 0
         // instead.
-        this._limit = 999999;
+        this._sortOrder = 999999;
         this._title = String.Empty;
         this._description = String.Empty;
         this._notes = String.Empty;
     }
 
     //重排排序码
-    private void RenumberSortOrder(Int32 status)
+    private void RenumberSortOrder(Int32 cardId)
     {
-        // Rewrites the sort number of every row with this status as 10, 20, 30 and so on, in the
+        // Rewrites the sort number of every row of this card as 10, 20, 30 and so on, in the
         // order the query returns them. For example, three rows become 10, 20 and 30.
         String strSQL;
         DataSet ds;
         Int32 sortNo = 10;
 
-        strSQL = String.Format(StringTable.Get(-1169755160), status);
+        strSQL = String.Format(StringTable.Get(-1169755160), cardId);
         ds = Database.Query(strSQL);
         if (Database.HasRows(ds))
         {
@@ -131,10 +131,10 @@ internal sealed class Profile
     }
 
     //公共方法
-    internal DataSet FetchRecordSet(Int32 status)
+    internal DataSet FetchRecordSet(Int32 cardId)
     {
         DataSet ds = null;
-        String strSQL = String.Format(StringTable.Get(-1169755300), status);
+        String strSQL = String.Format(StringTable.Get(-1169755300), cardId);
         ds = Database.Query(strSQL);
         return ds;
     }
@@ -162,8 +162,8 @@ internal sealed class Profile
             this._id = DataHelper.GetInt32(dr[StringTable.Get(-1169752262)], 0);
             // A null key column gets a new Guid, so it will not match the stored row.
             this._guid = DataHelper.GetGuid(dr[StringTable.Get(-1169755435)], Guid.NewGuid());
-            this._status = DataHelper.GetInt32(dr[StringTable.Get(-1169755452)], 0);
-            this._limit = DataHelper.GetInt32(dr[StringTable.Get(-1169755591)], 0);
+            this._cardId = DataHelper.GetInt32(dr[StringTable.Get(-1169755452)], 0);
+            this._sortOrder = DataHelper.GetInt32(dr[StringTable.Get(-1169755591)], 0);
             this._title = DataHelper.GetString(dr[StringTable.Get(-1169755607)], String.Empty);
             this._description = DataHelper.GetString(dr[StringTable.Get(-1169753331)], String.Empty);
             this._notes = DataHelper.GetString(dr[StringTable.Get(-1169755624)], String.Empty);
@@ -191,8 +191,8 @@ internal sealed class Profile
             strSQL.Append(StringTable.Get(-1169755638));
             strSQL.Append(String.Format(StringTable.Get(-1169755736),
                 Database.Escape(this._guid.ToString()),
-                this._status.ToString(),
-                this._limit.ToString(),
+                this._cardId.ToString(),
+                this._sortOrder.ToString(),
                 Database.Escape(this._title),
                 Database.Escape(this._description),
                 Database.Escape(this._notes)));
@@ -209,8 +209,8 @@ internal sealed class Profile
         {
             //更新模式
             strSQL.Append(StringTable.Get(-1169755695));
-            strSQL.Append(String.Format(StringTable.Get(-1169755852), this._status.ToString()));
-            strSQL.Append(String.Format(StringTable.Get(-1169755869), this._limit.ToString()));
+            strSQL.Append(String.Format(StringTable.Get(-1169755852), this._cardId.ToString()));
+            strSQL.Append(String.Format(StringTable.Get(-1169755869), this._sortOrder.ToString()));
             strSQL.Append(String.Format(StringTable.Get(-1169755893), Database.Escape(this._title)));
             strSQL.Append(String.Format(StringTable.Get(-1169755790), Database.Escape(this._description)));
             strSQL.Append(String.Format(StringTable.Get(-1169755816), Database.Escape(this._notes)));
@@ -221,9 +221,9 @@ internal sealed class Profile
             savedId = id;
         }
 
-        // Renumbering runs after both insert and update, so the sort numbers of this status group
+        // Renumbering runs after both insert and update, so the sort numbers of this card's profiles
         // are always rewritten.
-        this.RenumberSortOrder(this._status);
+        this.RenumberSortOrder(this._cardId);
         return savedId;
     }
 
@@ -249,12 +249,12 @@ internal sealed class Profile
     }
 
     /// <summary>
-    /// Deletes every profile with this status, along with their details. Rows whose id reads as 0
+    /// Deletes every profile of this card, along with their details. Rows whose id reads as 0
     /// are skipped.
     /// </summary>
-    internal void DeleteChildren(Int32 status)
+    internal void DeleteChildren(Int32 cardId)
     {
-        DataSet ds = this.FetchRecordSet(status);
+        DataSet ds = this.FetchRecordSet(cardId);
         if (Database.HasRows(ds))
         {
             foreach (DataRow dr in ds.Tables[0].Rows)
