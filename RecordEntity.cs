@@ -3,8 +3,7 @@ using System.Text;
 using System.Data;
 
 /// <summary>
-/// Holds one dbo.PLAN row. The accessor names differ from the columns: Number is PROJECTID, Key is
-/// PLANACCESSID, Title is DESCR, Count is NCOUNT and Limit is NSTATUS.
+/// Holds one dbo.PLAN row. Key is PLANACCESSID and Count is NCOUNT.
 /// </summary>
 sealed class RecordEntity
 {
@@ -35,12 +34,12 @@ sealed class RecordEntity
         return mi_NID;
     }
 
-    internal int GetNumber()
+    internal int GetProjectId()
     {
         return mi_PROJECTID;
     }
 
-    internal void SetNumber(int value)
+    internal void SetProjectId(int value)
     {
         mi_PROJECTID = value;
     }
@@ -55,12 +54,12 @@ sealed class RecordEntity
         ms_PLANACCESSID = value;
     }
 
-    internal string GetTitle()
+    internal string GetDescription()
     {
         return ms_DESCR;
     }
 
-    internal void SetTitle(string value)
+    internal void SetDescription(string value)
     {
         ms_DESCR = value;
     }
@@ -75,12 +74,12 @@ sealed class RecordEntity
         mi_NCOUNT = value;
     }
 
-    internal int GetLimit()
+    internal int GetStatus()
     {
         return mi_NSTATUS;
     }
 
-    internal void SetLimit(int value)
+    internal void SetStatus(int value)
     {
         mi_NSTATUS = value;
     }
