@@ -15,21 +15,21 @@ sealed class ReportPrintForm : Form
     private System.Drawing.Printing.PrintDocument printDocument1;
     private PageSetupDialog pageSetupDialog1;
     private PrintPreviewDialog printPreviewDialog1;
-    private Button bUp;
-    private Button bDown;
+    private Button bPrint;
+    private Button bPreview;
     private Button bClose;
     private MenuStrip mainMenu1;
-    private ToolStripMenuItem TestPlan;
-    private ToolStripMenuItem retURN;
-    private ToolStripMenuItem escQMenuItem2;
-    private ToolStripMenuItem exIT;
-    private ToolStripMenuItem hELP;
+    private ToolStripMenuItem fileMenuItem;
+    private ToolStripMenuItem printMenuItem;
+    private ToolStripMenuItem previewMenuItem;
+    private ToolStripMenuItem closeMenuItem;
+    private ToolStripMenuItem helpMenuItem;
     private GroupBox gbINDISK;
     private ComboBox cbINDISK;
     private GroupBox gbWB;
     private ComboBox cbWB;
     private ReportPrinter iList;
-    private int dRun;
+    private int dCard;
     private int dHeight;
     private int dPage;
     private System.Data.DataSet dsAP;
@@ -84,15 +84,15 @@ sealed class ReportPrintForm : Form
         this.printDocument1 = new System.Drawing.Printing.PrintDocument();
         this.pageSetupDialog1 = new System.Windows.Forms.PageSetupDialog();
         this.printPreviewDialog1 = new System.Windows.Forms.PrintPreviewDialog();
-        this.bUp = new System.Windows.Forms.Button();
-        this.bDown = new System.Windows.Forms.Button();
+        this.bPrint = new System.Windows.Forms.Button();
+        this.bPreview = new System.Windows.Forms.Button();
         this.bClose = new System.Windows.Forms.Button();
         this.mainMenu1 = new System.Windows.Forms.MenuStrip();
-        this.TestPlan = new System.Windows.Forms.ToolStripMenuItem();
-        this.retURN = new System.Windows.Forms.ToolStripMenuItem();
-        this.escQMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
-        this.exIT = new System.Windows.Forms.ToolStripMenuItem();
-        this.hELP = new System.Windows.Forms.ToolStripMenuItem();
+        this.fileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.printMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.previewMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.closeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.helpMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.gbINDISK = new System.Windows.Forms.GroupBox();
         this.cbINDISK = new System.Windows.Forms.ComboBox();
         this.gbWB = new System.Windows.Forms.GroupBox();
@@ -122,25 +122,25 @@ sealed class ReportPrintForm : Form
         this.printPreviewDialog1.Name = "printPreviewDialog1";
         this.printPreviewDialog1.Visible = false;
         // 
-        // bUp
+        // bPrint
         // 
-        this.bUp.Location = new System.Drawing.Point(16, 132);
-        this.bUp.Name = "bUp";
-        this.bUp.Size = new System.Drawing.Size(75, 23);
-        this.bUp.TabIndex = 3;
-        this.bUp.Text = "&Print";
-        this.bUp.UseVisualStyleBackColor = true;
-        this.bUp.Click += new System.EventHandler(this.bPrint_Click);
+        this.bPrint.Location = new System.Drawing.Point(16, 132);
+        this.bPrint.Name = "bPrint";
+        this.bPrint.Size = new System.Drawing.Size(75, 23);
+        this.bPrint.TabIndex = 3;
+        this.bPrint.Text = "&Print";
+        this.bPrint.UseVisualStyleBackColor = true;
+        this.bPrint.Click += new System.EventHandler(this.bPrint_Click);
         // 
-        // bDown
+        // bPreview
         // 
-        this.bDown.Location = new System.Drawing.Point(97, 132);
-        this.bDown.Name = "bDown";
-        this.bDown.Size = new System.Drawing.Size(75, 23);
-        this.bDown.TabIndex = 4;
-        this.bDown.Text = "Pre&view";
-        this.bDown.UseVisualStyleBackColor = true;
-        this.bDown.Click += new System.EventHandler(this.bPreview_Click);
+        this.bPreview.Location = new System.Drawing.Point(97, 132);
+        this.bPreview.Name = "bPreview";
+        this.bPreview.Size = new System.Drawing.Size(75, 23);
+        this.bPreview.TabIndex = 4;
+        this.bPreview.Text = "Pre&view";
+        this.bPreview.UseVisualStyleBackColor = true;
+        this.bPreview.Click += new System.EventHandler(this.bPreview_Click);
         // 
         // bClose
         // 
@@ -155,51 +155,51 @@ sealed class ReportPrintForm : Form
         // mainMenu1
         // 
         this.mainMenu1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-        this.TestPlan,
-        this.hELP});
+        this.fileMenuItem,
+        this.helpMenuItem});
         this.mainMenu1.Location = new System.Drawing.Point(0, 0);
         this.mainMenu1.Name = "mainMenu1";
         this.mainMenu1.Size = new System.Drawing.Size(274, 24);
         this.mainMenu1.TabIndex = 0;
         this.mainMenu1.Text = "mainMenu1";
         // 
-        // TestPlan
+        // fileMenuItem
         // 
-        this.TestPlan.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-        this.retURN,
-        this.escQMenuItem2,
-        this.exIT});
-        this.TestPlan.Name = "TestPlan";
-        this.TestPlan.Size = new System.Drawing.Size(35, 20);
-        this.TestPlan.Text = "File";
+        this.fileMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+        this.printMenuItem,
+        this.previewMenuItem,
+        this.closeMenuItem});
+        this.fileMenuItem.Name = "fileMenuItem";
+        this.fileMenuItem.Size = new System.Drawing.Size(35, 20);
+        this.fileMenuItem.Text = "File";
         // 
-        // retURN
+        // printMenuItem
         // 
-        this.retURN.Name = "retURN";
-        this.retURN.Size = new System.Drawing.Size(123, 22);
-        this.retURN.Text = "&Print";
-        this.retURN.Click += new System.EventHandler(this.PrintSetup);
+        this.printMenuItem.Name = "printMenuItem";
+        this.printMenuItem.Size = new System.Drawing.Size(123, 22);
+        this.printMenuItem.Text = "&Print";
+        this.printMenuItem.Click += new System.EventHandler(this.PrintSetup);
         // 
-        // escQMenuItem2
+        // previewMenuItem
         // 
-        this.escQMenuItem2.Name = "escQMenuItem2";
-        this.escQMenuItem2.Size = new System.Drawing.Size(123, 22);
-        this.escQMenuItem2.Text = "Pre&view";
-        this.escQMenuItem2.Click += new System.EventHandler(this.PreviewDocument);
+        this.previewMenuItem.Name = "previewMenuItem";
+        this.previewMenuItem.Size = new System.Drawing.Size(123, 22);
+        this.previewMenuItem.Text = "Pre&view";
+        this.previewMenuItem.Click += new System.EventHandler(this.PreviewDocument);
         // 
-        // exIT
+        // closeMenuItem
         // 
-        this.exIT.Name = "exIT";
-        this.exIT.Size = new System.Drawing.Size(123, 22);
-        this.exIT.Text = "Close";
-        this.exIT.Click += new System.EventHandler(this.CloseProgram);
+        this.closeMenuItem.Name = "closeMenuItem";
+        this.closeMenuItem.Size = new System.Drawing.Size(123, 22);
+        this.closeMenuItem.Text = "Close";
+        this.closeMenuItem.Click += new System.EventHandler(this.CloseProgram);
         // 
-        // hELP
+        // helpMenuItem
         // 
-        this.hELP.Name = "hELP";
-        this.hELP.Size = new System.Drawing.Size(40, 20);
-        this.hELP.Text = "Help";
-        this.hELP.Click += new System.EventHandler(this.Help);
+        this.helpMenuItem.Name = "helpMenuItem";
+        this.helpMenuItem.Size = new System.Drawing.Size(40, 20);
+        this.helpMenuItem.Text = "Help";
+        this.helpMenuItem.Click += new System.EventHandler(this.Help);
         // 
         // gbINDISK
         // 
@@ -250,8 +250,8 @@ sealed class ReportPrintForm : Form
         this.Controls.Add(this.gbINDISK);
         this.Controls.Add(this.mainMenu1);
         this.Controls.Add(this.bClose);
-        this.Controls.Add(this.bDown);
-        this.Controls.Add(this.bUp);
+        this.Controls.Add(this.bPreview);
+        this.Controls.Add(this.bPrint);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
         this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
         this.MaximizeBox = false;
@@ -273,12 +273,12 @@ sealed class ReportPrintForm : Form
     /// </summary>
     public void SetSelectedId(int d)
     {
-        dRun = d;
+        dCard = d;
     }
 
     private void AutoPrepareList_Load(object sender, EventArgs e)
     {
-        Record d = new Record(dRun);
+        Record d = new Record(dCard);
         // The model must be selected first, because the wheel base list is built from the selected
         // model.
         UpDateIndisk(d.GetProfileId());
@@ -515,7 +515,7 @@ sealed class ReportPrintForm : Form
     /// </summary>
     private void PrintHeader(System.Drawing.Printing.PrintPageEventArgs ev, string Indisk, int wbase)
     {
-        Record pData = new Record(dRun);
+        Record pData = new Record(dCard);
         ProfileRecord um = new ProfileRecord(pData.GetProfileId());
         RectangleF dp;
         StringFormat st = new StringFormat();
