@@ -172,10 +172,10 @@ sealed class EntryEditDialog : Form
         this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
         this.MaximizeBox = false;
         this.MinimizeBox = false;
-        this.Name = "CutLimitList";
+        this.Name = "EntryEditDialog";
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
         this.Text = "抜取り状況表";
-        this.Load += new System.EventHandler(this.CutLimitList_Load);
+        this.Load += new System.EventHandler(this.EntryEditDialog_Load);
         this.mainMenu1.ResumeLayout(false);
         this.mainMenu1.PerformLayout();
         this.gbChange.ResumeLayout(false);
@@ -204,11 +204,11 @@ sealed class EntryEditDialog : Form
         selectedCode = id;
     }
 
-    private void CutLimitList_Load(object sender, EventArgs e)
+    private void EntryEditDialog_Load(object sender, EventArgs e)
     {
-        Record c = new Record(recordId);
-        edChange.Text = c.GetChange();
-        edSampling.Text = c.GetSampling();
+        Record record = new Record(recordId);
+        edChange.Text = record.GetChange();
+        edSampling.Text = record.GetSampling();
         // The change text is pre-selected, so typing replaces it.
         edChange.SelectAll();
         edChange.Focus();
@@ -216,19 +216,19 @@ sealed class EntryEditDialog : Form
 
     private void Return_Click(object sender, EventArgs e)
     {
-        Record C = new Record(recordId);
+        Record record = new Record(recordId);
 
         // A record with no profile gets selectedCode. A record that has one keeps it.
-        if (C.GetProfileId() == 0)
+        if (record.GetProfileId() == 0)
         {
-            C.SetProfileId(selectedCode);
+            record.SetProfileId(selectedCode);
         }
 
-        C.SetChange(edChange.Text);
-        C.SetSampling(edSampling.Text);
+        record.SetChange(edChange.Text);
+        record.SetSampling(edSampling.Text);
 
         // Keeps the id returned by Save so that the caller can read it through GetRecordId.
-        recordId = C.Save(recordId);
+        recordId = record.Save(recordId);
         Close();
     }
 

@@ -22,7 +22,7 @@ public class ModelTests
         EntryEditDialog dialog = new EntryEditDialog();
         dialog.SetSelectedCode(modelId);
         dialog.SetRecordId(id);
-        TestDatabase.Click(dialog, "CutLimitList_Load");
+        TestDatabase.Click(dialog, "EntryEditDialog_Load");
         ((TextBox)TestDatabase.Field(dialog, "edChange")).Text = change;
         ((TextBox)TestDatabase.Field(dialog, "edSampling")).Text = sampling;
         TestDatabase.Click(dialog, "OkButton_Click");
