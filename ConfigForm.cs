@@ -683,7 +683,7 @@ sealed class ProfileRecord
     {
         Record oRecord = new Record();
 
-        oRecord.RetrieveArtifact(nId);
+        oRecord.DeleteByModel(nId);
 
         string sQuery = 
             string.Format(

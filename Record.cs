@@ -115,7 +115,7 @@ internal sealed partial class Record
     }
 
     //删除模型的全部记录
-    internal void RetrieveArtifact(Int32 modelId)
+    internal void DeleteByModel(Int32 modelId)
     {
         Database.Execute("DELETE FROM tblCard WHERE ModelId = @p0", modelId);
     }
