@@ -424,7 +424,7 @@ sealed class ConfigForm : Form
     /// <param name="es">EventArgs</param>
     private void helpMenuItem_Click(object Sender, System.EventArgs es)
     {
-        Help.ShowHelp((Control) this, 
+        Help.ShowHelp(this, 
             IniFile.ReadString(
             StringTable.Get(-1169752889), StringTable.Get(-1169753030), string.Empty), 
             HelpNavigator.TopicId, 

@@ -43,10 +43,10 @@ sealed class ReportPrintForm : Form
         // current value when the key is absent.
         pageSetupDialog1.PrinterSettings.PrinterName = IniFile.ReadString("AutoPrepareList", "PrinterName", pageSetupDialog1.PrinterSettings.PrinterName);
         pageSetupDialog1.PageSettings.Landscape = (IniFile.ReadLong("AutoPrepareList", "Landscape", 0L) == 1L);
-        pageSetupDialog1.PageSettings.Margins.Bottom = (int)IniFile.ReadLong("AutoPrepareList", "MarginB", (long)pageSetupDialog1.PageSettings.Margins.Bottom);
-        pageSetupDialog1.PageSettings.Margins.Left = (int)IniFile.ReadLong("AutoPrepareList", "MarginL", (long)pageSetupDialog1.PageSettings.Margins.Left);
-        pageSetupDialog1.PageSettings.Margins.Right = (int)IniFile.ReadLong("AutoPrepareList", "MarginR", (long)pageSetupDialog1.PageSettings.Margins.Right);
-        pageSetupDialog1.PageSettings.Margins.Top = (int)IniFile.ReadLong("AutoPrepareList", "MarginT", (long)pageSetupDialog1.PageSettings.Margins.Top);
+        pageSetupDialog1.PageSettings.Margins.Bottom = (int)IniFile.ReadLong("AutoPrepareList", "MarginB", pageSetupDialog1.PageSettings.Margins.Bottom);
+        pageSetupDialog1.PageSettings.Margins.Left = (int)IniFile.ReadLong("AutoPrepareList", "MarginL", pageSetupDialog1.PageSettings.Margins.Left);
+        pageSetupDialog1.PageSettings.Margins.Right = (int)IniFile.ReadLong("AutoPrepareList", "MarginR", pageSetupDialog1.PageSettings.Margins.Right);
+        pageSetupDialog1.PageSettings.Margins.Top = (int)IniFile.ReadLong("AutoPrepareList", "MarginT", pageSetupDialog1.PageSettings.Margins.Top);
         // The paper is stored as a PaperKind name. An empty value keeps the printer default, and
         // so does a name no paper size matches.
         string pKind = IniFile.ReadString("AutoPrepareList", "PaperKind", "");
@@ -353,11 +353,11 @@ sealed class ReportPrintForm : Form
         pageSetupDialog1.ShowDialog();
         IniFile.WriteString("AutoPrepareList", "PrinterName", pageSetupDialog1.PrinterSettings.PrinterName.Trim());
         IniFile.WriteString("AutoPrepareList", "PaperKind", pageSetupDialog1.PrinterSettings.DefaultPageSettings.PaperSize.Kind.ToString());
-        IniFile.WriteLong("AutoPrepareList", "Landscape", (long)(pageSetupDialog1.PageSettings.Landscape ? 1 : 0));
-        IniFile.WriteLong("AutoPrepareList", "MarginB", (long)pageSetupDialog1.PageSettings.Margins.Bottom);
-        IniFile.WriteLong("AutoPrepareList", "MarginL", (long)pageSetupDialog1.PageSettings.Margins.Left);
-        IniFile.WriteLong("AutoPrepareList", "MarginR", (long)pageSetupDialog1.PageSettings.Margins.Right);
-        IniFile.WriteLong("AutoPrepareList", "MarginT", (long)pageSetupDialog1.PageSettings.Margins.Top);
+        IniFile.WriteLong("AutoPrepareList", "Landscape", pageSetupDialog1.PageSettings.Landscape ? 1 : 0);
+        IniFile.WriteLong("AutoPrepareList", "MarginB", pageSetupDialog1.PageSettings.Margins.Bottom);
+        IniFile.WriteLong("AutoPrepareList", "MarginL", pageSetupDialog1.PageSettings.Margins.Left);
+        IniFile.WriteLong("AutoPrepareList", "MarginR", pageSetupDialog1.PageSettings.Margins.Right);
+        IniFile.WriteLong("AutoPrepareList", "MarginT", pageSetupDialog1.PageSettings.Margins.Top);
     }
 
     private void PreviewDocument(object sender, EventArgs e)
