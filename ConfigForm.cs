@@ -489,33 +489,33 @@ sealed class ConfigForm : Form
             return;
         }
 
-        string temp = this.restorePathLabel.Text;
-        string sstartup = Application.StartupPath + @"\";
+        string folder = this.restorePathLabel.Text;
+        string startupFolder = Application.StartupPath + @"\";
 
-        if (temp.IndexOf(@"\") >= 0)
+        if (folder.IndexOf(@"\") >= 0)
         {
-            temp = temp.Substring(0, temp.LastIndexOf(@"\") + 1);
+            folder = folder.Substring(0, folder.LastIndexOf(@"\") + 1);
         }
 
-        if (File.Exists(string.Format(@"{0}TestPlan_default.mdf", temp))) File.SetAttributes(string.Format(@"{0}TestPlan_default.mdf", temp), FileAttributes.Normal);
-        if (File.Exists(string.Format(@"{0}TestPlan_default_log.ldf", temp))) File.SetAttributes(string.Format(@"{0}TestPlan_default_log.ldf", temp), FileAttributes.Normal);
-        if (File.Exists(string.Format(@"{0}TestPlan_default_log.LDF", temp))) File.SetAttributes(string.Format(@"{0}TestPlan_default_log.LDF", temp), FileAttributes.Normal);
+        if (File.Exists(string.Format(@"{0}TestPlan_default.mdf", folder))) File.SetAttributes(string.Format(@"{0}TestPlan_default.mdf", folder), FileAttributes.Normal);
+        if (File.Exists(string.Format(@"{0}TestPlan_default_log.ldf", folder))) File.SetAttributes(string.Format(@"{0}TestPlan_default_log.ldf", folder), FileAttributes.Normal);
+        if (File.Exists(string.Format(@"{0}TestPlan_default_log.LDF", folder))) File.SetAttributes(string.Format(@"{0}TestPlan_default_log.LDF", folder), FileAttributes.Normal);
         
-        if (File.Exists(string.Format(@"{0}Database.mdf", temp))) File.SetAttributes(string.Format(@"{0}Database.mdf", temp), FileAttributes.Normal);
+        if (File.Exists(string.Format(@"{0}Database.mdf", folder))) File.SetAttributes(string.Format(@"{0}Database.mdf", folder), FileAttributes.Normal);
         
-        File.Delete(string.Format(@"{0}TestPlan_default.mdf", temp));
-        File.Delete(string.Format(@"{0}TestPlan_default_log.ldf", temp));
-        File.Delete(string.Format(@"{0}TestPlan_default_log.LDF", temp));
+        File.Delete(string.Format(@"{0}TestPlan_default.mdf", folder));
+        File.Delete(string.Format(@"{0}TestPlan_default_log.ldf", folder));
+        File.Delete(string.Format(@"{0}TestPlan_default_log.LDF", folder));
 
-        File.Delete(string.Format(@"{0}Database.mdf", temp));
+        File.Delete(string.Format(@"{0}Database.mdf", folder));
 
-        File.Copy(string.Format(@"{0}TestPlan_default.mdf", sstartup), string.Format(@"{0}TestPlan_default.mdf", temp));
-        File.Copy(string.Format(@"{0}TestPlan_default_log.ldf", sstartup), string.Format(@"{0}TestPlan_default_log.ldf", temp));
-        File.Copy(string.Format(@"{0}TestPlan_default_log.LDF", sstartup), string.Format(@"{0}TestPlan_default_log.LDF", temp), true);
+        File.Copy(string.Format(@"{0}TestPlan_default.mdf", startupFolder), string.Format(@"{0}TestPlan_default.mdf", folder));
+        File.Copy(string.Format(@"{0}TestPlan_default_log.ldf", startupFolder), string.Format(@"{0}TestPlan_default_log.ldf", folder));
+        File.Copy(string.Format(@"{0}TestPlan_default_log.LDF", startupFolder), string.Format(@"{0}TestPlan_default_log.LDF", folder), true);
 
-        File.Copy(string.Format(@"{0}Database.mdf", sstartup), string.Format(@"{0}Database.mdf", temp));
+        File.Copy(string.Format(@"{0}Database.mdf", startupFolder), string.Format(@"{0}Database.mdf", folder));
 
-        File.SetAttributes(string.Format(@"{0}TestPlan_default_log.LDF", temp), FileAttributes.Normal);
+        File.SetAttributes(string.Format(@"{0}TestPlan_default_log.LDF", folder), FileAttributes.Normal);
 
         IniFile.WriteString("TestPlan", "Restore", this.restorePathLabel.Text.Substring(this.restorePathLabel.Text.LastIndexOf(@"\") + 1));
     }
@@ -584,11 +584,9 @@ sealed class ProfileRecord
 
     internal DataSet QueryAll()
     {
-        DataSet oDataSet = null;
         string sQuery = "SELECT * FROM vueUser ORDER BY UserGUID";
 
-        oDataSet = Database.Query(sQuery);
-        return oDataSet;
+        return Database.Query(sQuery);
     }
 
     internal int LoadById(int nId)
@@ -801,20 +799,16 @@ sealed class AccountRecord
 
     internal DataSet QueryAll()
     {
-        DataSet oDataSet = null;
         string sQuery = "SELECT * FROM vueTestCase";
 
-        oDataSet = Database.Query(sQuery);
-        return oDataSet;
+        return Database.Query(sQuery);
     }
 
     internal DataSet QuerySummary()
     {
-        DataSet oDataSet = null;
         string sQuery = "SELECT * FROM tlkpTestResult";
 
-        oDataSet = Database.Query(sQuery);
-        return oDataSet;
+        return Database.Query(sQuery);
     }
 
     internal int LoadById(int nId)

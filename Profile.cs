@@ -133,10 +133,8 @@ internal sealed class Profile
     //公共方法
     internal DataSet FetchRecordSet(Int32 cardId)
     {
-        DataSet ds = null;
         String strSQL = String.Format(StringTable.Get(-1169755300), cardId);
-        ds = Database.Query(strSQL);
-        return ds;
+        return Database.Query(strSQL);
     }
 
     internal DataSet FetchRecordSetByKey(String key)

@@ -99,16 +99,12 @@ sealed class RecordEntity
     /// </summary>
     internal DataSet LoadDataSet(int iNID)
     {
-        DataSet ds = null;
-
         string sSql =
             " SELECT * " +
             "   FROM dbo.PLAN " +
             "  WHERE [NID] = " + iNID.ToString();
 
-        ds = Database.Query(sSql);
-
-        return ds;
+        return Database.Query(sSql);
     }
 
     /// <summary>
