@@ -75,7 +75,7 @@ sealed class EntryEditDialog : Form
         // fileMenuItem
         // 
         this.fileMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {returnMenuItem, escapeMenuItem});
-        this.fileMenuItem.Name = "TestPlan";
+        this.fileMenuItem.Name = "fileMenuItem";
         this.fileMenuItem.Size = new System.Drawing.Size(35, 20);
         this.fileMenuItem.Text = "File";
         // 
@@ -88,14 +88,14 @@ sealed class EntryEditDialog : Form
         // 
         // escapeMenuItem
         // 
-        this.escapeMenuItem.Name = "exIT";
+        this.escapeMenuItem.Name = "escapeMenuItem";
         this.escapeMenuItem.Size = new System.Drawing.Size(132, 22);
         this.escapeMenuItem.Text = "E&scape";
         this.escapeMenuItem.Click += new System.EventHandler(this.Escape_Click);
         // 
         // helpMenuItem
         // 
-        this.helpMenuItem.Name = "hELP";
+        this.helpMenuItem.Name = "helpMenuItem";
         this.helpMenuItem.Size = new System.Drawing.Size(40, 20);
         this.helpMenuItem.Text = "Help";
         this.helpMenuItem.Click += new System.EventHandler(this.Help_Click);
@@ -104,7 +104,7 @@ sealed class EntryEditDialog : Form
         // 
         this.bCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
         this.bCancel.Location = new System.Drawing.Point(152, 121);
-        this.bCancel.Name = "bClose";
+        this.bCancel.Name = "bCancel";
         this.bCancel.Size = new System.Drawing.Size(126, 23);
         this.bCancel.TabIndex = 4;
         this.bCancel.Text = "Close";
@@ -142,7 +142,7 @@ sealed class EntryEditDialog : Form
         // 
         this.gbSampling.Controls.Add(this.edSampling);
         this.gbSampling.Location = new System.Drawing.Point(10, 74);
-        this.gbSampling.Name = "gbINDISK";
+        this.gbSampling.Name = "gbSampling";
         this.gbSampling.Size = new System.Drawing.Size(268, 41);
         this.gbSampling.TabIndex = 2;
         this.gbSampling.TabStop = false;
